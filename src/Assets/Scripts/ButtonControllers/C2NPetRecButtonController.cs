@@ -1,0 +1,89 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public class C2NPetRecButtonController : MonoBehaviour {
+
+  public Animator tapeButtonAnim;
+  public bool buttonDown;
+  [SerializeField] MeshHighlighter meshHighlighter;
+
+  private GameController gameController;
+  private C2NPetTapeController tapeController;
+  private TapeDrivePlayController tapeDrivePlayController;
+
+  void Start(){
+    buttonDown = false;
+    gameController = FindObjectOfType<GameController>();
+    tapeController = FindObjectOfType<C2NPetTapeController>();
+    tapeDrivePlayController = FindObjectOfType<TapeDrivePlayController>();
+  }
+
+  public void ButtonPress() {
+    if(!tapeController.IsAnyButtonDownOrDeckOpen()){
+      buttonDown = true;
+      tapeButtonAnim.SetTrigger("ButtonDown");
+      gameController.ActivateDefaultCursor();
+      if (gameController.machineState.machinePowerOn) {
+        tapeDrivePlayController.RecordTape();
+        gameController.audioController.PlayTapeDrivePlaySoundLoop(true);
+        gameController.viceMonitorClient.TapePressRec();
+      }
+    } 
+  }
+
+  public void ButtonRelease() {
+    buttonDown = false;
+    tapeButtonAnim.SetTrigger("ButtonUp");
+    gameController.audioController.PlayTapeDrivePlaySoundLoop(false);
+    gameController.viceMonitorClient.DetachTape();
+    gameController.viceMonitorClient.AttachTape(tapeController.activeTape.mediaFile);
+  }
+
+  public void PointerEnter() {
+
+    if(!buttonDown) {
+      meshHighlighter.EnableHighlight(true);
+      gameController.ActivateHandCursor();
+      gameController.SetMouseLeftClickText("Press Record");
+      tapeController.SetMouseScrollText();
+    }    
+    tapeController.SetMouseScrollText();
+  }
+
+  public void PointerExit() {
+    meshHighlighter.EnableHighlight(false);
+    gameController.EraseMouseLeftClickText("Press Record");
+    if(gameController.IsUINormalMode()){
+      gameController.ActivateZoomCursor();
+    } else {
+      gameController.ActivateDefaultCursor();
+    }
+  }
+
+  //unused
+  public void OpenDeckDoor(){
+
+  }
+
+  //unused
+  public void ButtonAutoRelease() {
+    
+  }
+
+  //unused
+  public void ReleaseButtonOnStop() {
+    
+  }
+
+  public void ResetButtonAnimActive() {
+  }
+
+  public void PlayButtonDownSound(){
+    gameController.audioController.PlayTapeDriveRecButtonSound(true);
+  }
+
+  public void PlayButtonUpSound(){
+    gameController.audioController.PlayTapeDriveRecButtonSound(false);
+  }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Libraries : MonoBehaviour {
+    private GameController gameController;
+    private SideMenuMainController sideMenuMainController;
+    private CanvasGroup browserPanelCanvasGroup;
+    public bool panelOpen;
+    public bool pointerOnSearchButton;
+
+    void Start() {
+        panelOpen = false;
+        gameController = FindObjectOfType<GameController>();
+        sideMenuMainController = FindObjectOfType<SideMenuMainController>();
+        browserPanelCanvasGroup = GameObject.Find("Libraries_Panel").GetComponent<CanvasGroup>();
+        SetPanelActive(false);
+    }
+
+    public void TogglePanel() {
+        SetPanelActive(!panelOpen);
+    }
+
+    public void SetPanelActive(bool active) {
+        panelOpen = active;
+        browserPanelCanvasGroup.alpha = active ? 1 : 0;
+        browserPanelCanvasGroup.interactable = active;
+        browserPanelCanvasGroup.blocksRaycasts = active;
+        sideMenuMainController.SetBackgroundClickMask(active);
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class MonitorSettings : MonoBehaviour
+{
+    private GameController gameController;
+    private SideMenuMainController sideMenuMainController;
+    private CanvasGroup browserPanelCanvasGroup;
+    public bool panelOpen;
+
+
+    void Start() {
+        panelOpen = false;
+        gameController = FindObjectOfType<GameController>();
+        sideMenuMainController = FindObjectOfType<SideMenuMainController>();        
+        browserPanelCanvasGroup = GameObject.Find("Monitor_Settings_Panel").GetComponent<CanvasGroup>();        
+        SetPanelActive(false);
+    }
+
+    public void TogglePanel() {
+        SetPanelActive(!panelOpen);
+    }
+
+    public void SetPanelActive(bool active) {
+        panelOpen = active;
+        browserPanelCanvasGroup.alpha = active ? 1 : 0;
+        browserPanelCanvasGroup.interactable = active;
+        browserPanelCanvasGroup.blocksRaycasts = active;
+        sideMenuMainController.SetBackgroundClickMask(active);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Platform.VIC20
+{
+    public class OS_VIC20_keymap_UK : OS_C64_keymap_UK
+    {
+    }
+}

@@ -1,0 +1,3 @@
+public class Vice_VIC20_keymap : Vice_C64_keymap
+{
+}

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using UnityEngine;
+using static KeyboardStructs;
+using static KeyboardStructs.KeyOutLink;
+using static Pet2001Constants;
+using static KeyOutMap_PET_2001_8;
+
+public class Vice_Pet_2001_8_keymap
+{
+    public static Dictionary<string, KeyLinkMap> keymap = new Dictionary<string, KeyLinkMap> {
+		{ KeyName_PET2001.Key_AMPERSAND.ToString(), new KeyLinkMap() { keyName = "AMPERSAND", keyLinks = new KeyOutLink[]{ Basic ( 1, AMPERSAND), Shift ( 2, AMPERSAND_SHIFTED.WithShift()), Shift ( 3, AMPERSAND.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_ARROW_LEFT.ToString(), new KeyLinkMap() { keyName = "ARROW_LEFT", keyLinks = new KeyOutLink[]{ Basic ( 1, ARROW_LEFT), Shift ( 2, ARROW_LEFT_SHIFTED) } } },
+		{ KeyName_PET2001.Key_ARROW_UP.ToString(), new KeyLinkMap() { keyName = "ARROW_UP", keyLinks = new KeyOutLink[]{ Basic ( 1, ARROW_UP), Shift ( 2, ARROW_UP_SHIFTED), Shift ( 3, ARROW_UP.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_ASTERISK.ToString(), new KeyLinkMap() { keyName = "ASTERISK", keyLinks = new KeyOutLink[]{ Basic ( 1, ASTERISK), Shift ( 2, ASTERISK.WithShift()), Shift ( 3, ASTERISK.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_AT.ToString(), new KeyLinkMap() { keyName = "AT", keyLinks = new KeyOutLink[]{ Basic ( 1, AT), Shift ( 2, AT_SHIFTED), Shift ( 3, AT.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_BACKSLASH.ToString(), new KeyLinkMap() { keyName = "BACKSLASH", keyLinks = new KeyOutLink[]{ Basic ( 1, BACKSLASH), Shift ( 2, BACKSLASH_SHIFTED) } } },
+		{ KeyName_PET2001.Key_CLR_HOME.ToString(), new KeyLinkMap() { keyName = "CLR_HOME", keyLinks = new KeyOutLink[]{ Basic ( 1, CLR_HOME), Shift ( 2, CLR_HOME.WithShift()) } } },
+		{ KeyName_PET2001.Key_CRSR_UP_DOWN.ToString(), new KeyLinkMap() { keyName = "CRSR_UP_DOWN", keyLinks = new KeyOutLink[]{ Basic ( 1, CRSR_DOWN), Shift ( 2, CRSR_DOWN.WithShift()) } } },
+		{ KeyName_PET2001.Key_CRSR_LEFT_RIGHT.ToString(), new KeyLinkMap() { keyName = "CRSR_LEFT_RIGHT", keyLinks = new KeyOutLink[]{ Basic ( 1, CRSR_RIGHT), Shift ( 2, CRSR_RIGHT.WithShift()) } } },
+		{ KeyName_PET2001.Key_COLON.ToString(), new KeyLinkMap() { keyName = "COLON", keyLinks = new KeyOutLink[]{ Basic ( 1, COLON), Shift ( 2, COLON_SHIFTED), Shift ( 3, COLON.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_COMMA.ToString(), new KeyLinkMap() { keyName = "COMMA", keyLinks = new KeyOutLink[]{ Basic ( 1, COMMA), Shift ( 2, COMMA_SHIFTED) } } },
+		{ KeyName_PET2001.Key_DOLLAR.ToString(), new KeyLinkMap() { keyName = "DOLLAR", keyLinks = new KeyOutLink[]{ Basic ( 1, DOLLAR), Shift ( 2, DOLLAR_SHIFTED), Shift ( 3, DOLLAR.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_DOUBLE_QUOTE.ToString(), new KeyLinkMap() { keyName = "DOUBLE_QUOTE", keyLinks = new KeyOutLink[]{ Basic ( 1, DOUBLE_QUOTE), Shift ( 2, DOUBLE_QUOTE_SHIFTED), Shift ( 3, DOUBLE_QUOTE.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_EQUAL.ToString(), new KeyLinkMap() { keyName = "EQUAL", keyLinks = new KeyOutLink[]{ Basic ( 1, EQUAL), Shift ( 2, EQUAL_SHIFTED.WithShift()), Shift ( 3, EQUAL.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_EXCLAIM.ToString(), new KeyLinkMap() { keyName = "EXCLAIM", keyLinks = new KeyOutLink[]{ Basic ( 1, EXCLAMATION), Shift ( 2, EXCLAMATION_SHIFTED.WithShift()), Shift ( 3, EXCLAMATION.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_GREATER.ToString(), new KeyLinkMap() { keyName = "GREATER", keyLinks = new KeyOutLink[]{ Basic ( 1, GREATER), Shift ( 2, GREATER.WithShift()), Shift ( 3, GREATER.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_HASH.ToString(), new KeyLinkMap() { keyName = "HASH", keyLinks = new KeyOutLink[]{ Basic ( 1, HASHTAG), Shift ( 2, HASHTAG_SHIFTED), Shift ( 3, HASHTAG.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_INST_DEL.ToString(), new KeyLinkMap() { keyName = "INST_DEL", keyLinks = new KeyOutLink[]{ Basic ( 1, INST_DEL), Basic ( 2, INSERT) } } },
+		{ KeyName_PET2001.Key_LEFT_BRACKET.ToString(), new KeyLinkMap() { keyName = "LEFT_BRACKET", keyLinks = new KeyOutLink[]{ Basic ( 1, BRACKET_LEFT), Shift ( 2, BRACKET_LEFT_SHIFTED) } } },
+		{ KeyName_PET2001.Key_LEFT_PAREN.ToString(), new KeyLinkMap() { keyName = "LEFT_PAREN", keyLinks = new KeyOutLink[]{ Basic ( 1, LEFT_PAREN), Shift ( 2, LEFT_PAREN_SHIFTED), Shift ( 3, LEFT_PAREN.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_LEFT_SHIFT.ToString(), new KeyLinkMap() { keyName = "LEFT_SHIFT", keyLinks = new KeyOutLink[]{ Basic ( 1, LEFT_SHIFT) } } },
+		{ KeyName_PET2001.Key_LESS.ToString(), new KeyLinkMap() { keyName = "LESS", keyLinks = new KeyOutLink[]{ Basic ( 1, LESS), Shift ( 2, LESS.WithShift()), Basic ( 3, LESS.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_MINUS.ToString(), new KeyLinkMap() { keyName = "MINUS", keyLinks = new KeyOutLink[]{ Basic ( 1, MINUS), Shift ( 2, MINUS.WithShift()) } } },
+		{ KeyName_PET2001.Key_OFF_RVS.ToString(), new KeyLinkMap() { keyName = "OFF_RVS", keyLinks = new KeyOutLink[]{ Basic ( 1, OFF_RVS), Shift ( 2, OFF_RVS.WithShift()) } } },
+		{ KeyName_PET2001.Key_PERCENT.ToString(), new KeyLinkMap() { keyName = "PERCENT", keyLinks = new KeyOutLink[]{ Basic ( 1, PERCENT), Shift ( 2, PERCENT_SHIFTED), Shift ( 3, PERCENT.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_PERIOD.ToString(), new KeyLinkMap() { keyName = "PERIOD", keyLinks = new KeyOutLink[]{ Basic ( 1, PERIOD), Shift ( 2, PERIOD.WithShift()), Shift ( 3, PERIOD.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_PLUS.ToString(), new KeyLinkMap() { keyName = "PLUS", keyLinks = new KeyOutLink[]{ Basic ( 1, PLUS), Shift ( 2, PLUS.WithShift()), Shift ( 3, PLUS.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_QUESTION.ToString(), new KeyLinkMap() { keyName = "QUESTION", keyLinks = new KeyOutLink[]{ Basic ( 1, QUESTION), Shift ( 2, QUESTION_SHIFTED), Shift ( 3, QUESTION.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_QUOTE.ToString(), new KeyLinkMap() { keyName = "QUOTE", keyLinks = new KeyOutLink[]{ Basic ( 1, QUOTE), Shift ( 2, QUOTE_SHIFTED.WithShift()), Shift ( 3, QUOTE.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_RETURN.ToString(), new KeyLinkMap() { keyName = "RETURN", keyLinks = new KeyOutLink[]{ Basic ( 1, RETURN) } } },
+		{ KeyName_PET2001.Key_RIGHT_BRACKET.ToString(), new KeyLinkMap() { keyName = "RIGHT_BRACKET", keyLinks = new KeyOutLink[]{ Basic ( 1, BRACKET_RIGHT), Shift ( 2, BRACKET_RIGHT_SHIFTED) } } },
+		{ KeyName_PET2001.Key_RIGHT_PAREN.ToString(), new KeyLinkMap() { keyName = "RIGHT_PAREN", keyLinks = new KeyOutLink[]{ Basic ( 1, RIGHT_PAREN), Shift ( 2, RIGHT_PAREN_SHIFTED), Shift ( 3, RIGHT_PAREN.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_RIGHT_SHIFT.ToString(), new KeyLinkMap() { keyName = "RIGHT_SHIFT", keyLinks = new KeyOutLink[]{ Basic ( 1, RIGHT_SHIFT) } } },
+		{ KeyName_PET2001.Key_RUN_STOP.ToString(), new KeyLinkMap() { keyName = "RUN_STOP", keyLinks = new KeyOutLink[]{ Basic ( 1, RUN_STOP) } } },
+		{ KeyName_PET2001.Key_SEMICOLON.ToString(), new KeyLinkMap() { keyName = "SEMICOLON", keyLinks = new KeyOutLink[]{ Basic ( 1, SEMICOLON), Shift ( 2, SEMICOLON_SHIFTED), Shift ( 3, SEMICOLON.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_SLASH.ToString(), new KeyLinkMap() { keyName = "SLASH", keyLinks = new KeyOutLink[]{ Basic ( 1, SLASH), Shift ( 2, SLASH.WithShift()), Shift ( 3, SLASH.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_SPACE.ToString(), new KeyLinkMap() { keyName = "SPACE", keyLinks = new KeyOutLink[]{ Basic ( 1, SPACE) } } },
+
+		{ KeyName_PET2001.Key_0.ToString(), new KeyLinkMap() { keyName = "0", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_0), Shift ( 2, NUMPAD_0_SHIFT), Shift ( 4, NUMPAD_0.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_1.ToString(), new KeyLinkMap() { keyName = "1", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_1), Shift ( 2, NUMPAD_1_SHIFT), Shift ( 4, NUMPAD_1.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_2.ToString(), new KeyLinkMap() { keyName = "2", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_2), Shift ( 2, NUMPAD_2_SHIFT), Shift ( 4, NUMPAD_2.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_3.ToString(), new KeyLinkMap() { keyName = "3", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_3), Shift ( 2, NUMPAD_3_SHIFT), Shift ( 4, NUMPAD_3.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_4.ToString(), new KeyLinkMap() { keyName = "4", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_4), Shift ( 2, NUMPAD_4_SHIFT), Shift ( 4, NUMPAD_4.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_5.ToString(), new KeyLinkMap() { keyName = "5", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_5), Shift ( 2, NUMPAD_5_SHIFT), Shift ( 4, NUMPAD_5.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_6.ToString(), new KeyLinkMap() { keyName = "6", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_6), Shift ( 2, NUMPAD_6_SHIFT), Shift ( 4, NUMPAD_6.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_7.ToString(), new KeyLinkMap() { keyName = "7", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_7), Shift ( 2, NUMPAD_7_SHIFT), Shift ( 4, NUMPAD_7.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_8.ToString(), new KeyLinkMap() { keyName = "8", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_8), Shift ( 2, NUMPAD_8_SHIFT), Shift ( 4, NUMPAD_8.WithAntiShift()) } } },
+		{ KeyName_PET2001.Key_9.ToString(), new KeyLinkMap() { keyName = "9", keyLinks = new KeyOutLink[]{ Basic ( 1, NUMPAD_9), Shift ( 2, NUMPAD_9_SHIFT), Shift ( 4, NUMPAD_9.WithAntiShift()) } } },
+
+		{ KeyName_PET2001.Key_A.ToString(), new KeyLinkMap() { keyName = "A", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_a), Shift ( 2, KEY_A) } } },
+		{ KeyName_PET2001.Key_B.ToString(), new KeyLinkMap() { keyName = "B", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_b), Shift ( 2, KEY_B) } } },
+		{ KeyName_PET2001.Key_C.ToString(), new KeyLinkMap() { keyName = "C", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_c), Shift ( 2, KEY_C) } } },
+		{ KeyName_PET2001.Key_D.ToString(), new KeyLinkMap() { keyName = "D", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_d), Shift ( 2, KEY_D) } } },
+		{ KeyName_PET2001.Key_E.ToString(), new KeyLinkMap() { keyName = "E", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_e), Shift ( 2, KEY_E) } } },
+		{ KeyName_PET2001.Key_F.ToString(), new KeyLinkMap() { keyName = "F", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_f), Shift ( 2, KEY_F) } } },
+		{ KeyName_PET2001.Key_G.ToString(), new KeyLinkMap() { keyName = "G", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_g), Shift ( 2, KEY_G) } } },
+		{ KeyName_PET2001.Key_H.ToString(), new KeyLinkMap() { keyName = "H", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_h), Shift ( 2, KEY_H) } } },
+		{ KeyName_PET2001.Key_I.ToString(), new KeyLinkMap() { keyName = "I", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_i), Shift ( 2, KEY_I) } } },
+		{ KeyName_PET2001.Key_J.ToString(), new KeyLinkMap() { keyName = "J", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_j), Shift ( 2, KEY_J) } } },
+		{ KeyName_PET2001.Key_K.ToString(), new KeyLinkMap() { keyName = "K", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_k), Shift ( 2, KEY_K) } } },
+		{ KeyName_PET2001.Key_L.ToString(), new KeyLinkMap() { keyName = "L", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_l), Shift ( 2, KEY_L) } } },
+		{ KeyName_PET2001.Key_M.ToString(), new KeyLinkMap() { keyName = "M", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_m), Shift ( 2, KEY_M) } } },
+		{ KeyName_PET2001.Key_N.ToString(), new KeyLinkMap() { keyName = "N", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_n), Shift ( 2, KEY_N) } } },
+		{ KeyName_PET2001.Key_O.ToString(), new KeyLinkMap() { keyName = "O", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_o), Shift ( 2, KEY_O) } } },
+		{ KeyName_PET2001.Key_P.ToString(), new KeyLinkMap() { keyName = "P", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_p), Shift ( 2, KEY_P) } } },
+		{ KeyName_PET2001.Key_Q.ToString(), new KeyLinkMap() { keyName = "Q", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_q), Shift ( 2, KEY_Q) } } },
+		{ KeyName_PET2001.Key_R.ToString(), new KeyLinkMap() { keyName = "R", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_r), Shift ( 2, KEY_R) } } },
+		{ KeyName_PET2001.Key_S.ToString(), new KeyLinkMap() { keyName = "S", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_s), Shift ( 2, KEY_S) } } },
+		{ KeyName_PET2001.Key_T.ToString(), new KeyLinkMap() { keyName = "T", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_t), Shift ( 2, KEY_T) } } },
+		{ KeyName_PET2001.Key_U.ToString(), new KeyLinkMap() { keyName = "U", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_u), Shift ( 2, KEY_U) } } },
+		{ KeyName_PET2001.Key_V.ToString(), new KeyLinkMap() { keyName = "V", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_v), Shift ( 2, KEY_V) } } },
+		{ KeyName_PET2001.Key_W.ToString(), new KeyLinkMap() { keyName = "W", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_w), Shift ( 2, KEY_W) } } },
+		{ KeyName_PET2001.Key_X.ToString(), new KeyLinkMap() { keyName = "X", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_x), Shift ( 2, KEY_X) } } },
+		{ KeyName_PET2001.Key_Y.ToString(), new KeyLinkMap() { keyName = "Y", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_y), Shift ( 2, KEY_Y) } } },
+		{ KeyName_PET2001.Key_Z.ToString(), new KeyLinkMap() { keyName = "Z", keyLinks = new KeyOutLink[]{ Basic ( 1, KEY_z), Shift ( 2, KEY_Z) } } },
+ 
+
+  		{ KeyName_PET2001.Key_NULL.ToString(), new KeyLinkMap() { keyName = "NULL", keyLinks = new KeyOutLink[]{ Basic ( 1, NULL).Pressable(false) } } }
+  };
+};

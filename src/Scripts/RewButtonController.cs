@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class RewButtonController : MonoBehaviour
+{
+    private GameController gameController;
+    private TapeController tapeController;
+    private TapeDrivePlayController tapeDrivePlayController;
+    public Animator tapeButtonAnim;
+    [SerializeField]
+    private MeshHighlighter meshHighlighter;
+    public bool buttonDown;
+
+    // Start is called before the first frame update
+    void Start() 
+    {
+        buttonDown = false;
+        gameController = FindObjectOfType<GameController>();
+        tapeController = FindObjectOfType<TapeController>();
+        tapeDrivePlayController = FindObjectOfType<TapeDrivePlayController>();
+    }
+
+    public void ButtonPress() 
+    {
+        if (!buttonDown && !tapeController.IsAnyButtonDownOrDeckOpen()) 
+        {
+            buttonDown = true;
+            tapeButtonAnim.SetBool("ButtonDown", buttonDown);
+            gameController.audioController.PlayTapeDriveRewButtonSound(true);
+            if (gameController.machineState.machinePowerOn)
+            {
+                tapeDrivePlayController.RewindTape();
+                gameController.audioController.PlayTapeDriveRewSoundLoop(true);
+            }
+            gameController.ActivateDefaultCursor();
+        }
+    }
+
+    public void ButtonRelease()
+    {
+        buttonDown = false;
+        tapeButtonAnim.SetBool("ButtonDown", buttonDown);
+        gameController.audioController.PlayTapeDriveRewButtonSound(false);
+        gameController.audioController.PlayTapeDriveRewSoundLoop(false);
+    }
+
+    public void PointerEnter()
+    {
+        if (!buttonDown) 
+        {
+            meshHighlighter.EnableHighlight(true);
+            tapeButtonAnim.SetBool("ButtonHover", true);
+            gameController.ActivateHandCursor();
+            gameController.SetMouseLeftClickText("Press Rewind");
+        }
+        tapeController.SetMouseScrollText();
+    }
+
+    public void PointerExit()
+    {
+        tapeButtonAnim.SetBool("ButtonHover", false);
+        meshHighlighter.EnableHighlight(false);
+        gameController.EraseMouseLeftClickText("Press Rewind");
+        if (gameController.IsUINormalMode())
+        {
+            gameController.ActivateZoomCursor();
+        }
+        else 
+        {
+            gameController.ActivateDefaultCursor();
+        }
+    }
+}

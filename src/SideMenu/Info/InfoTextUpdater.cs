@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// Override UpdateInfoTexts() in each machine
+public abstract class InfoTextUpdater : MonoBehaviour
+{
+    public abstract void UpdateInfoTexts();
+}

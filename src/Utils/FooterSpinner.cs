@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class FooterSpinner : MonoBehaviour
+{
+	public GameObject spinnerIcon;
+
+    void Start()
+    {
+		SetSpinnerActive(false);
+    }
+
+	public void SetSpinnerActive(bool powerOn)
+	{
+		if (spinnerIcon)
+		{
+			spinnerIcon.SetActive(powerOn);
+		}
+	}
+}
