@@ -1,4 +1,3 @@
-using DinoFracture;
 using UnityEngine;
 
 public class TapeBrowser : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BreadboxWifiServer;
 
 public class MachineState : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using DinoFracture;
 using System.Collections;
 using TMPro;
 using UnityEngine;

@@ -32,6 +32,8 @@ public class CassetteTapeController : MonoBehaviour {
   //4 cassette is in the deck of the player, the deck of the player is open (can be moved away to table, enabling "PlaySong" commodore BASIC command)
   //5 player is removing cassette unit from deck
   //99 cassette is returning to the table (turn off spotlights)
+  public static class CassetteTapeState { public const int Attached = 3; }
+  public static class TapeState { public const int loaded = 3; }
   public int state;
   private bool inUse;
 

@@ -1,4 +1,4 @@
-using KeyboardStructs;
+using static KeyboardStructs;
 using ViceKeyCode = KeyCodeVice.ViceKeyCode;
 
 public class KeyOutMap_PET_2001_8

@@ -50,8 +50,8 @@ public class KeyboardKeyController : MonoBehaviour {
         trigger = gameObject.AddComponent<CustomRightClickFilterEventTrigger>();
         EventTrigger.Entry entry1 = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerDown,
-            callback = { AddListener((eventData) => { KeyMouseClick(true); }) }
         };
+        entry1.callback.AddListener((eventData) => { KeyMouseClick(true); });
         if (keyName == "SHIFT_LOCK") {
             entry1.callback.RemoveAllListeners();
             entry1.callback.AddListener((eventData) => { ClickShiftLock(true); });
@@ -60,8 +60,8 @@ public class KeyboardKeyController : MonoBehaviour {
 
         EventTrigger.Entry entry2 = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerUp,
-            callback = { AddListener((eventData) => { KeyMouseClick(false); }) }
         };
+        entry2.callback.AddListener((eventData) => { KeyMouseClick(false); });
         if (keyName == "SHIFT_LOCK") {
             entry2.callback.RemoveAllListeners();
             entry2.callback.AddListener((eventData) => { ClickShiftLock(false); });
@@ -70,20 +70,20 @@ public class KeyboardKeyController : MonoBehaviour {
 
         EventTrigger.Entry pointerEnter = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerEnter,
-            callback = { AddListener((eventData) => { PointerEnter(); }) }
         };
+        pointerEnter.callback.AddListener((eventData) => { PointerEnter(); });
         trigger.triggers.Add(pointerEnter);
 
         EventTrigger.Entry pointerExit = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerExit,
-            callback = { AddListener((eventData) => { PointerExit(); }) }
         };
+        pointerExit.callback.AddListener((eventData) => { PointerExit(); });
         trigger.triggers.Add(pointerExit);
 
         EventTrigger.Entry scrolling = new EventTrigger.Entry {
             eventID = EventTriggerType.Scroll,
-            callback = { AddListener((eventData) => { Scroll(); }) }
         };
+        scrolling.callback.AddListener((eventData) => { Scroll(); });
         trigger.triggers.Add(scrolling);
     }
 

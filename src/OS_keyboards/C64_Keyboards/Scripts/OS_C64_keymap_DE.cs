@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using KeyboardStructs;
+using static KeyboardStructs;
 
 public class OS_C64_keymap_DE {
 

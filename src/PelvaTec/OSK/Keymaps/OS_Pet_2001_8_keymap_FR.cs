@@ -20,63 +20,63 @@ public class OS_Pet_2001_8_keymap_FR
         {"vkey_F12", new KeyboardStructs.KeyLinkMap {keyName = "vkey_F12", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(),1)} }},
         {"vkey_BACKQUOTE", new KeyboardStructs.KeyLinkMap {keyName = "BACKQUOTE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_ARROW_LEFT.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_ARROW_LEFT.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_LEFT.ToString(),2).Shift()
         } }},
         {"vkey_1", new KeyboardStructs.KeyLinkMap {keyName = "vkey_1", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_AMPERSAND.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_1.ToString(),4).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_1.ToString(),4).Shift()
         } }},
         {"vkey_2", new KeyboardStructs.KeyLinkMap {keyName = "vkey_2", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_2.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_2.ToString(),4).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_2.ToString(),4).Shift()
         } }},
         {"vkey_3", new KeyboardStructs.KeyLinkMap {keyName = "vkey_3", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_DOUBLE_QUOTE.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_3.ToString(),4).Shift(),
-            new (Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(),1).AltGr()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_3.ToString(),4).Shift(),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(),1).AltGr()
         } }},
         {"vkey_4", new KeyboardStructs.KeyLinkMap {keyName = "vkey_4", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_QUOTE.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_4.ToString(),4).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_4.ToString(),4).Shift()
         } }},
        {"vkey_5", new KeyboardStructs.KeyLinkMap {keyName = "vkey_5", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_LEFT_PAREN.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_5.ToString(),4).Shift(),
-            new (Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString(),1).AltGr()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_5.ToString(),4).Shift(),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString(),1).AltGr()
         } }},
        {"vkey_6", new KeyboardStructs.KeyLinkMap {keyName = "vkey_6", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_MINUS.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_6.ToString(),4).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_6.ToString(),4).Shift()
         } }},
        {"vkey_7", new KeyboardStructs.KeyLinkMap {keyName = "vkey_7", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_7.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_7.ToString(),4).Shift(),
-            new (Pet2001Constants.KeyName_PET2001.Key_QUOTE.ToString(),1).AltGr()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_7.ToString(),4).Shift(),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_QUOTE.ToString(),1).AltGr()
         } }},
 
        {"vkey_8", new KeyboardStructs.KeyLinkMap {keyName = "vkey_8", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_8.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_8.ToString(),4).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_8.ToString(),4).Shift()
         } }},
        {"vkey_9", new KeyboardStructs.KeyLinkMap {keyName = "vkey_9", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_9.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_9.ToString(),4).Shift(),
-            new (Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(),1).AltGr()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_9.ToString(),4).Shift(),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(),1).AltGr()
         } }},
        {"vkey_0", new KeyboardStructs.KeyLinkMap {keyName = "vkey_0", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_0.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_0.ToString(),4).Shift(),
-            new (Pet2001Constants.KeyName_PET2001.Key_AT.ToString(),1).AltGr()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_0.ToString(),4).Shift(),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AT.ToString(),1).AltGr()
         } }},
        {"vkey_MINUS", new KeyboardStructs.KeyLinkMap {keyName = "vkey_MINUS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_RIGHT_PAREN.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_RIGHT_PAREN.ToString(),3).Shift(),
-            new (Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString(),1).AltGr()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_PAREN.ToString(),3).Shift(),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString(),1).AltGr()
         } }},
 
        {"vkey_EQUALS", new KeyboardStructs.KeyLinkMap {keyName = "EQUALS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_EQUAL.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_PLUS.ToString(),3).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PLUS.ToString(),3).Shift()
         } }},
        {"vkey_BACKSPACE", new KeyboardStructs.KeyLinkMap {keyName = "BACKSPACE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_INST_DEL.ToString(),1) }}},
        {"vkey_INSERT", new KeyboardStructs.KeyLinkMap {keyName = "INSERT", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_INST_DEL.ToString(),2) }}},
@@ -89,43 +89,43 @@ public class OS_Pet_2001_8_keymap_FR
 
        {"vkey_Q", new KeyboardStructs.KeyLinkMap {keyName = "vkey_Q", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_A.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_A.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_A.ToString(),2).Shift()
         } }},
        {"vkey_W", new KeyboardStructs.KeyLinkMap {keyName = "vkey_W", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_Z.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_Z.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Z.ToString(),2).Shift()
         } }},
         {"vkey_E", new KeyboardStructs.KeyLinkMap {keyName = "vkey_E", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_E.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_E.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_E.ToString(),2).Shift()
         } }},
         {"vkey_R", new KeyboardStructs.KeyLinkMap {keyName = "vkey_R", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_R.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_R.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_R.ToString(),2).Shift()
         } }},
         {"vkey_T", new KeyboardStructs.KeyLinkMap {keyName = "vkey_T", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_T.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_T.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_T.ToString(),2).Shift()
         } }},
         {"vkey_Y", new KeyboardStructs.KeyLinkMap {keyName = "vkey_Y", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_Y.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_Y.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Y.ToString(),2).Shift()
         } }},
         {"vkey_U", new KeyboardStructs.KeyLinkMap {keyName = "vkey_U", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_U.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_U.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_U.ToString(),2).Shift()
         } }},
         {"vkey_I", new KeyboardStructs.KeyLinkMap {keyName = "vkey_I", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_I.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_I.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_I.ToString(),2).Shift()
         } }},
         {"vkey_O", new KeyboardStructs.KeyLinkMap {keyName = "vkey_O", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_O.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_O.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_O.ToString(),2).Shift()
         } }},
         {"vkey_P", new KeyboardStructs.KeyLinkMap {keyName = "vkey_P", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_P.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_P.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_P.ToString(),2).Shift()
         } }},
 
         {"vkey_LEFT_BRACKET", new KeyboardStructs.KeyLinkMap {keyName = "vkey_LEFT_BRACKET", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
@@ -140,62 +140,62 @@ public class OS_Pet_2001_8_keymap_FR
        
        {"vkey_NUM_7", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_7", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_7.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_7.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_7.ToString(),2).Shift()
         } }},
        {"vkey_NUM_8", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_8", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_8.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_8.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_8.ToString(),2).Shift()
         } }},
        {"vkey_NUM_9", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_9", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_9.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_9.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_9.ToString(),2).Shift()
         } }},
        {"vkey_NUM_PLUS", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_PLUS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_PLUS.ToString(),1) }}},
        {"vkey_CAPS", new KeyboardStructs.KeyLinkMap {keyName = "vkey_CAPS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(),1) }}},
 
        {"vkey_A", new KeyboardStructs.KeyLinkMap {keyName = "vkey_A", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_Q.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_Q.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Q.ToString(),2).Shift()
         } }},
        {"vkey_S", new KeyboardStructs.KeyLinkMap {keyName = "vkey_S", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_S.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_S.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_S.ToString(),2).Shift()
         } }},
        {"vkey_D", new KeyboardStructs.KeyLinkMap {keyName = "vkey_D", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_D.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_D.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_D.ToString(),2).Shift()
         } }},
         {"vkey_F", new KeyboardStructs.KeyLinkMap {keyName = "vkey_F", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_F.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_F.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_F.ToString(),2).Shift()
         } }},
         {"vkey_G", new KeyboardStructs.KeyLinkMap {keyName = "vkey_G", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_G.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_G.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_G.ToString(),2).Shift()
         } }},
         {"vkey_H", new KeyboardStructs.KeyLinkMap {keyName = "vkey_H", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_H.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_H.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_H.ToString(),2).Shift()
         } }},
         {"vkey_J", new KeyboardStructs.KeyLinkMap {keyName = "vkey_J", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_J.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_J.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_J.ToString(),2).Shift()
         } }},
         {"vkey_K", new KeyboardStructs.KeyLinkMap {keyName = "vkey_K", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_K.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_K.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_K.ToString(),2).Shift()
         } }},
         {"vkey_L", new KeyboardStructs.KeyLinkMap {keyName = "vkey_L", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_L.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_L.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_L.ToString(),2).Shift()
         } }},
         {"vkey_SEMICOLON", new KeyboardStructs.KeyLinkMap {keyName = "SEMICOLON", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_M.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_M.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_M.ToString(),2).Shift()
         } }},
         {"vkey_QUOTE", new KeyboardStructs.KeyLinkMap {keyName = "QUOTE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_PERCENT.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_PERCENT.ToString(),3).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERCENT.ToString(),3).Shift()
         } }},
        {"vkey_BACKSLASH", new KeyboardStructs.KeyLinkMap {keyName = "BACKSLASH", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_ASTERISK.ToString(),1) }}},
 
@@ -203,15 +203,15 @@ public class OS_Pet_2001_8_keymap_FR
 
        {"vkey_NUM_4", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_4", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_4.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_4.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_4.ToString(),2).Shift()
         } }},
        {"vkey_NUM_5", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_5", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_5.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_5.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_5.ToString(),2).Shift()
         } }},
        {"vkey_NUM_6", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_6", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_6.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_6.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_6.ToString(),2).Shift()
         } }},
         {"vkey_LEFT_SHIFT", new KeyboardStructs.KeyLinkMap {keyName = "vkey_LEFT_SHIFT",
             oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
@@ -219,44 +219,44 @@ public class OS_Pet_2001_8_keymap_FR
         } }},
         {"vkey_OEM1", new KeyboardStructs.KeyLinkMap {keyName = "OEM1",oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_LESS.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_GREATER.ToString(),3).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_GREATER.ToString(),3).Shift()
         } }},
 
         {"vkey_Z", new KeyboardStructs.KeyLinkMap {keyName = "vkey_Z", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_W.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_W.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_W.ToString(),2).Shift()
         } }},
         {"vkey_X", new KeyboardStructs.KeyLinkMap {keyName = "vkey_X", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_X.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_X.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_X.ToString(),2).Shift()
         } }},
         {"vkey_C", new KeyboardStructs.KeyLinkMap {keyName = "vkey_C", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_C.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_C.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_C.ToString(),2).Shift()
         } }},
        {"vkey_V", new KeyboardStructs.KeyLinkMap {keyName = "vkey_V", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_V.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_V.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_V.ToString(),2).Shift()
         } }},
        {"vkey_B", new KeyboardStructs.KeyLinkMap {keyName = "vkey_B", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_B.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_B.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_B.ToString(),2).Shift()
         } }},
        {"vkey_N", new KeyboardStructs.KeyLinkMap {keyName = "vkey_N", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_N.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_N.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_N.ToString(),2).Shift()
         } }},
        {"vkey_M", new KeyboardStructs.KeyLinkMap {keyName = "vkey_M", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_COMMA.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_QUESTION.ToString(),3).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_QUESTION.ToString(),3).Shift()
         } }},
         {"vkey_COMMA", new KeyboardStructs.KeyLinkMap {keyName = "COMMA",oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_SEMICOLON.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(),3).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(),3).Shift()
         } }},
         {"vkey_PERIOD", new KeyboardStructs.KeyLinkMap {keyName = "PERIOD", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_COLON.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_SLASH.ToString(),3).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SLASH.ToString(),3).Shift()
         } }},
        {"vkey_SLASH", new KeyboardStructs.KeyLinkMap {keyName = "vkey_SLASH", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_EXCLAIM.ToString(),1)
@@ -267,15 +267,15 @@ public class OS_Pet_2001_8_keymap_FR
 
        {"vkey_NUM_1", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_1", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_1.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_1.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_1.ToString(),2).Shift()
         } }},
        {"vkey_NUM_2", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_2", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_2.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_2.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_2.ToString(),2).Shift()
         } }},
        {"vkey_NUM_3", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_3", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_3.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_3.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_3.ToString(),2).Shift()
         } }},
        {"vkey_NUM_ENTER", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_ENTER",oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_RETURN.ToString(),1) } }},
        {"vkey_LEFT_CTRL", new KeyboardStructs.KeyLinkMap {keyName = "vkey_LEFT_CTRL", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(),1) } }},
@@ -288,7 +288,7 @@ public class OS_Pet_2001_8_keymap_FR
 
        {"vkey_NUM_0", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_0", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
             new (Pet2001Constants.KeyName_PET2001.Key_0.ToString(),1),
-            new (Pet2001Constants.KeyName_PET2001.Key_0.ToString(),2).Shift()
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_0.ToString(),2).Shift()
         } }},
         {"vkey_NUM_PERIOD", new KeyboardStructs.KeyLinkMap {keyName = "vkey_NUM_PERIOD", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {new (Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(),1) }}}
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using static TSB_Constants;
 
 public class OS_C64_keymap_UK
     {

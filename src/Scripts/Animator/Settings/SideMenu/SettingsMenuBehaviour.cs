@@ -1,4 +1,3 @@
-using MyLog;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Diagnostics;
-using MyLog;
 
 public class SideMenuBehaviour : MonoBehaviour
 {

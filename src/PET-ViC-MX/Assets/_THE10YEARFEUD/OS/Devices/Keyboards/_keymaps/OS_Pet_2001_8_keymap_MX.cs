@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using KeyboardStructs;
+using static KeyboardStructs;
 
 public class OS_Pet_2001_8_keymap_MX
 {
@@ -108,7 +108,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_1.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_EXCLAIM.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_EXCLAIM.ToString(), 3).Shift()
             }
         }},
         {"vkey_2", new KeyLinkMap() {
@@ -116,8 +116,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_2.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_DOUBLE_QUOTE.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_DOUBLE_QUOTE.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()).AltGr()
             }
         }},
         {"vkey_3", new KeyLinkMap() {
@@ -125,8 +125,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_3.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(), 3).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(), 3).AltGr()
             }
         }},
         {"vkey_4", new KeyLinkMap() {
@@ -134,8 +134,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_4.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_DOLLAR.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_DOLLAR.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_DOLLAR.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_DOLLAR.ToString()).AltGr()
             }
         }},
         {"vkey_5", new KeyLinkMap() {
@@ -143,7 +143,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_5.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_PERCENT.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERCENT.ToString(), 3).Shift()
             }
         }},
         {"vkey_6", new KeyLinkMap() {
@@ -151,7 +151,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_6.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_AMPERSAND.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AMPERSAND.ToString(), 3).Shift()
             }
         }},
         {"vkey_7", new KeyLinkMap() {
@@ -159,7 +159,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_7.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_SLASH.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SLASH.ToString(), 3).Shift()
             }
         }},
         {"vkey_8", new KeyLinkMap() {
@@ -167,8 +167,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_8.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_LEFT_PAREN.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_PAREN.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString()).AltGr()
             }
         }},
         {"vkey_9", new KeyLinkMap() {
@@ -176,8 +176,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_9.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_RIGHT_PAREN.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_PAREN.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString()).AltGr()
             }
         }},
         {"vkey_0", new KeyLinkMap() {
@@ -185,7 +185,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_0.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_EQUAL.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_EQUAL.ToString(), 3).Shift()
             }
         }},
         {"vkey_MINUS", new KeyLinkMap() {
@@ -193,8 +193,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_QUOTE.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_QUESTION.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_BACKSLASH.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_QUESTION.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_BACKSLASH.ToString()).AltGr()
             }
         }},
         {"vkey_EQUALS", new KeyLinkMap() {
@@ -202,8 +202,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString()).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(), 2).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString()).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(), 2).AltGr()
             }
         }},
         {"vkey_BACKSPACE", new KeyLinkMap() {
@@ -267,8 +267,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_Q.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_Q.ToString(), 2).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Q.ToString(), 2).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()).AltGr()
 
             }
         }},
@@ -277,7 +277,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_W.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_W.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_W.ToString(), 2).Shift()
             }
         }},
         {"vkey_E", new KeyLinkMap() {
@@ -285,7 +285,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_E.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_E.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_E.ToString(), 2).Shift()
             }
         }},
         {"vkey_R", new KeyLinkMap() {
@@ -293,7 +293,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_R.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_R.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_R.ToString(), 2).Shift()
             }
         }},
         {"vkey_T", new KeyLinkMap() {
@@ -301,7 +301,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_T.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_T.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_T.ToString(), 2).Shift()
             }
         }},
         {"vkey_Y", new KeyLinkMap() {
@@ -309,7 +309,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_Y.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_Y.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Y.ToString(), 2).Shift()
             }
         }},
         {"vkey_U", new KeyLinkMap() {
@@ -317,7 +317,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_U.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_U.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_U.ToString(), 2).Shift()
             }
         }},
         {"vkey_I", new KeyLinkMap() {
@@ -325,7 +325,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_I.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_I.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_I.ToString(), 2).Shift()
             }
         }},
         {"vkey_O", new KeyLinkMap() {
@@ -333,7 +333,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_O.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_O.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_O.ToString(), 2).Shift()
             }
         }},
         {"vkey_P", new KeyLinkMap() {
@@ -341,7 +341,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_P.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_P.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_P.ToString(), 2).Shift()
             }
         }},
         {"vkey_LEFT_BRACKET", new KeyLinkMap() {
@@ -349,8 +349,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_QUOTE.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString()).AltGr()
             }
         }},
         {"vkey_RIGHT_BRACKET", new KeyLinkMap() {
@@ -358,8 +358,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_PLUS.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_ASTERISK.ToString(), 3).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ASTERISK.ToString(), 3).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString()).AltGr()
             }
         }},
         {"vkey_DELETE", new KeyLinkMap() {
@@ -388,7 +388,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_7.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_7.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_7.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_8", new KeyLinkMap() {
@@ -396,7 +396,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_8.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_8.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_8.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_9", new KeyLinkMap() {
@@ -404,7 +404,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_9.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_9.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_9.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_PLUS", new KeyLinkMap() {
@@ -426,7 +426,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_A.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_A.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_A.ToString(), 2).Shift()
             }
         }},
         {"vkey_S", new KeyLinkMap() {
@@ -434,7 +434,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_S.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_S.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_S.ToString(), 2).Shift()
             }
         }},
         {"vkey_D", new KeyLinkMap() {
@@ -442,7 +442,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_D.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_D.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_D.ToString(), 2).Shift()
             }
         }},
         {"vkey_F", new KeyLinkMap() {
@@ -450,7 +450,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_F.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_F.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_F.ToString(), 2).Shift()
             }
         }},
         {"vkey_G", new KeyLinkMap() {
@@ -458,7 +458,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_G.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_G.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_G.ToString(), 2).Shift()
             }
         }},
         {"vkey_H", new KeyLinkMap() {
@@ -466,7 +466,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_H.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_H.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_H.ToString(), 2).Shift()
             }
         }},
         {"vkey_J", new KeyLinkMap() {
@@ -474,7 +474,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_J.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_J.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_J.ToString(), 2).Shift()
             }
         }},
         {"vkey_K", new KeyLinkMap() {
@@ -482,7 +482,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_K.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_K.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_K.ToString(), 2).Shift()
             }
         }},
         {"vkey_L", new KeyLinkMap() {
@@ -490,7 +490,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_L.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_L.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_L.ToString(), 2).Shift()
             }
         }},
         {"vkey_SEMICOLON", new KeyLinkMap() {
@@ -498,8 +498,8 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_AT.ToString(), 2).Shift(),
-                new(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()).AltGr()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AT.ToString(), 2).Shift(),
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AT.ToString()).AltGr()
             }
         }},
         {"vkey_QUOTE", new KeyLinkMap() {
@@ -528,7 +528,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_4.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_4.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_4.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_5", new KeyLinkMap() {
@@ -536,7 +536,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_5.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_5.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_5.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_6", new KeyLinkMap() {
@@ -544,7 +544,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_6.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_6.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_6.ToString(), 2).Shift()
             }
         }},
         {"vkey_LEFT_SHIFT", new KeyLinkMap() {
@@ -559,7 +559,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_LESS.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_GREATER.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_GREATER.ToString(), 3).Shift()
             }
         }},
         {"vkey_Z", new KeyLinkMap() {
@@ -567,7 +567,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_Z.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_Z.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Z.ToString(), 2).Shift()
             }
         }},
         {"vkey_X", new KeyLinkMap() {
@@ -575,7 +575,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_X.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_X.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_X.ToString(), 2).Shift()
             }
         }},
         {"vkey_C", new KeyLinkMap() {
@@ -583,7 +583,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_C.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_C.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_C.ToString(), 2).Shift()
             }
         }},
         {"vkey_V", new KeyLinkMap() {
@@ -591,7 +591,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_V.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_V.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_V.ToString(), 2).Shift()
             }
         }},
         {"vkey_B", new KeyLinkMap() {
@@ -599,7 +599,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_B.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_B.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_B.ToString(), 2).Shift()
             }
         }},
         {"vkey_N", new KeyLinkMap() {
@@ -607,7 +607,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_N.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_N.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_N.ToString(), 2).Shift()
             }
         }},
         {"vkey_M", new KeyLinkMap() {
@@ -615,7 +615,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_M.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_M.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_M.ToString(), 2).Shift()
             }
         }},
         {"vkey_COMMA", new KeyLinkMap() {
@@ -623,7 +623,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_COMMA.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_SEMICOLON.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SEMICOLON.ToString(), 3).Shift()
             }
         }},
         {"vkey_PERIOD", new KeyLinkMap() {
@@ -631,7 +631,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_COLON.ToString(), 3).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_COLON.ToString(), 3).Shift()
             }
         }},
         {"vkey_SLASH", new KeyLinkMap() {
@@ -660,7 +660,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_1.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_1.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_1.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_2", new KeyLinkMap() {
@@ -668,7 +668,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_2.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_2.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_2.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_3", new KeyLinkMap() {
@@ -676,7 +676,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_3.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_3.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_3.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_ENTER", new KeyLinkMap() {
@@ -740,7 +740,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_0.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_0.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_0.ToString(), 2).Shift()
             }
         }},
         {"vkey_NUM_PERIOD", new KeyLinkMap() {
@@ -748,7 +748,7 @@ public class OS_Pet_2001_8_keymap_MX
             oskKeyLinks = new OSKKeyLink[]
             {
                 new(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString()),
-                new(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(), 2).Shift()
+                new OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(), 2).Shift()
             }
         }},
     };

@@ -1,5 +1,3 @@
-using U64.Emulation;
-
 public class OS_VIC20_keymap_FI : OS_C64_keymap_FI
 {
     public OS_VIC20_keymap_FI()

@@ -1,0 +1,355 @@
+using System.Collections.Generic;
+
+public class OS_Pet_2001_8_keymap_US
+{
+    // The UK map with the US keys: shift 2 is @, shift ' is ", \ is the PET's \, and the key beside left shift (if any) is < >.
+    public static Dictionary<string, KeyboardStructs.KeyLinkMap> keymap = new Dictionary<string, KeyboardStructs.KeyLinkMap>{
+        { "vkey_ESC", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_ESC", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RUN_STOP.ToString(), 1),
+        }}},
+        { "vkey_F1", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F1", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F2", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F2", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F3", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F3", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F4", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F4", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F5", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F5", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F6", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F6", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F7", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F7", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F8", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F8", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F9", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F9", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F10", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F10", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F11", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F11", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_F12", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F12", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_BACKQUOTE", new KeyboardStructs.KeyLinkMap{ keyName = "BACKQUOTE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_LEFT.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_LEFT.ToString(), 2).Shift(),
+        }}},
+        { "vkey_1", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_1", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_1.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_EXCLAIM.ToString(), 3).Shift(),
+        }}},
+        { "vkey_2", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_2", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_2.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AT.ToString(), 3).Shift(),
+        }}},
+        { "vkey_3", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_3", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_3.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_HASH.ToString(), 3).Shift(),
+        }}},
+        { "vkey_4", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_4", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_4.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_DOLLAR.ToString(), 3).Shift(),
+        }}},
+        { "vkey_5", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_5", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_5.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERCENT.ToString(), 3).Shift(),
+        }}},
+        { "vkey_6", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_6", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_6.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ARROW_UP.ToString(), 3).Shift(),
+        }}},
+        { "vkey_7", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_7", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_7.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_AMPERSAND.ToString(), 3).Shift(),
+        }}},
+        { "vkey_8", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_8", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_8.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ASTERISK.ToString(), 3).Shift(),
+        }}},
+        { "vkey_9", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_9", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_9.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_PAREN.ToString(), 3).Shift(),
+        }}},
+        { "vkey_0", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_0", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_0.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_PAREN.ToString(), 3).Shift(),
+        }}},
+        { "vkey_MINUS", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_MINUS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_MINUS.ToString(), 1),
+        }}},
+        { "vkey_EQUALS", new KeyboardStructs.KeyLinkMap{ keyName = "EQUALS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_EQUAL.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PLUS.ToString(), 3).Shift(),
+        }}},
+        { "vkey_BACKSPACE", new KeyboardStructs.KeyLinkMap{ keyName = "BACKSPACE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_INST_DEL.ToString(), 1),
+        }}},
+        { "vkey_INSERT", new KeyboardStructs.KeyLinkMap{ keyName = "INSERT", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_INST_DEL.ToString(), 2),
+        }}},
+        { "vkey_HOME", new KeyboardStructs.KeyLinkMap{ keyName = "HOME", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_CLR_HOME.ToString(), 1),
+        }}},
+        { "vkey_PAGE_UP", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_PAGE_UP", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_NUM_DIVIDE", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_DIVIDE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SLASH.ToString(), 1),
+        }}},
+        { "vkey_NUM_MULTIPLY", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_MULTIPLY", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_ASTERISK.ToString(), 1),
+        }}},
+        { "vkey_NUM_MINUS", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_MINUS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_MINUS.ToString(), 1),
+        }}},
+        { "vkey_TAB", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_TAB", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_OFF_RVS.ToString(), 1),
+        }}},
+        { "vkey_Q", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_Q", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Q.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Q.ToString(), 2).Shift(),
+        }}},
+        { "vkey_W", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_W", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_W.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_W.ToString(), 2).Shift(),
+        }}},
+        { "vkey_E", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_E", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_E.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_E.ToString(), 2).Shift(),
+        }}},
+        { "vkey_R", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_R", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_R.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_R.ToString(), 2).Shift(),
+        }}},
+        { "vkey_T", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_T", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_T.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_T.ToString(), 2).Shift(),
+        }}},
+        { "vkey_Y", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_Y", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Y.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Y.ToString(), 2).Shift(),
+        }}},
+        { "vkey_U", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_U", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_U.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_U.ToString(), 2).Shift(),
+        }}},
+        { "vkey_I", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_I", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_I.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_I.ToString(), 2).Shift(),
+        }}},
+        { "vkey_O", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_O", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_O.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_O.ToString(), 2).Shift(),
+        }}},
+        { "vkey_P", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_P", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_P.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_P.ToString(), 2).Shift(),
+        }}},
+        { "vkey_LEFT_BRACKET", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_LEFT_BRACKET", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_BRACKET.ToString(), 1),
+        }}},
+        { "vkey_RIGHT_BRACKET", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_RIGHT_BRACKET", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_BRACKET.ToString(), 1),
+        }}},
+        { "vkey_BACKSLASH", new KeyboardStructs.KeyLinkMap{ keyName = "BACKSLASH", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_BACKSLASH.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_BACKSLASH.ToString(), 2).Shift(),
+        }}},
+        { "vkey_DELETE", new KeyboardStructs.KeyLinkMap{ keyName = "DELETE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_INST_DEL.ToString(), 1),
+        }}},
+        { "vkey_END", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_END", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_PAGE_DOWN", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_PAGE_DOWN", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_NUM_7", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_7", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_7.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_7.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_8", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_8", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_8.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_8.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_9", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_9", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_9.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_9.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_PLUS", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_PLUS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PLUS.ToString(), 1),
+        }}},
+        { "vkey_CAPS", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_CAPS", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_A", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_A", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_A.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_A.ToString(), 2).Shift(),
+        }}},
+        { "vkey_S", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_S", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_S.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_S.ToString(), 2).Shift(),
+        }}},
+        { "vkey_D", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_D", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_D.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_D.ToString(), 2).Shift(),
+        }}},
+        { "vkey_F", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_F", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_F.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_F.ToString(), 2).Shift(),
+        }}},
+        { "vkey_G", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_G", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_G.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_G.ToString(), 2).Shift(),
+        }}},
+        { "vkey_H", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_H", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_H.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_H.ToString(), 2).Shift(),
+        }}},
+        { "vkey_J", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_J", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_J.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_J.ToString(), 2).Shift(),
+        }}},
+        { "vkey_K", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_K", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_K.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_K.ToString(), 2).Shift(),
+        }}},
+        { "vkey_L", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_L", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_L.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_L.ToString(), 2).Shift(),
+        }}},
+        { "vkey_SEMICOLON", new KeyboardStructs.KeyLinkMap{ keyName = "SEMICOLON", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SEMICOLON.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_COLON.ToString(), 3).Shift(),
+        }}},
+        { "vkey_QUOTE", new KeyboardStructs.KeyLinkMap{ keyName = "QUOTE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_QUOTE.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_DOUBLE_QUOTE.ToString(), 3).Shift(),
+        }}},
+        { "vkey_ENTER", new KeyboardStructs.KeyLinkMap{ keyName = "ENTER", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RETURN.ToString(), 1),
+        }}},
+        { "vkey_NUM_4", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_4", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_4.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_4.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_5", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_5", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_5.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_5.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_6", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_6", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_6.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_6.ToString(), 2).Shift(),
+        }}},
+        { "vkey_LEFT_SHIFT", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_LEFT_SHIFT", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LEFT_SHIFT.ToString(), 1),
+        }}},
+        { "vkey_OEM1", new KeyboardStructs.KeyLinkMap{ keyName = "OEM1", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LESS.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_GREATER.ToString(), 3).Shift(),
+        }}},
+        { "vkey_Z", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_Z", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Z.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_Z.ToString(), 2).Shift(),
+        }}},
+        { "vkey_X", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_X", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_X.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_X.ToString(), 2).Shift(),
+        }}},
+        { "vkey_C", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_C", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_C.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_C.ToString(), 2).Shift(),
+        }}},
+        { "vkey_V", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_V", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_V.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_V.ToString(), 2).Shift(),
+        }}},
+        { "vkey_B", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_B", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_B.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_B.ToString(), 2).Shift(),
+        }}},
+        { "vkey_N", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_N", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_N.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_N.ToString(), 2).Shift(),
+        }}},
+        { "vkey_M", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_M", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_M.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_M.ToString(), 2).Shift(),
+        }}},
+        { "vkey_COMMA", new KeyboardStructs.KeyLinkMap{ keyName = "COMMA", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_COMMA.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_LESS.ToString(), 3).Shift(),
+        }}},
+        { "vkey_PERIOD", new KeyboardStructs.KeyLinkMap{ keyName = "PERIOD", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_GREATER.ToString(), 3).Shift(),
+        }}},
+        { "vkey_SLASH", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_SLASH", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SLASH.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_QUESTION.ToString(), 3).Shift(),
+        }}},
+        { "vkey_RIGHT_SHIFT", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_RIGHT_SHIFT", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RIGHT_SHIFT.ToString(), 1),
+        }}},
+        { "vkey_CRSR_UP", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_CRSR_UP", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_CRSR_UP_DOWN.ToString(), 2),
+        }}},
+        { "vkey_NUM_1", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_1", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_1.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_1.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_2", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_2", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_2.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_2.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_3", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_3", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_3.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_3.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_ENTER", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_ENTER", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_RETURN.ToString(), 1),
+        }}},
+        { "vkey_LEFT_CTRL", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_LEFT_CTRL", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_SPACE", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_SPACE", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_SPACE.ToString(), 1),
+        }}},
+        { "vkey_ALT_GR", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_ALT_GR", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_RIGHT_CTRL", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_RIGHT_CTRL", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_NULL.ToString(), 1),
+        }}},
+        { "vkey_CRSR_LEFT", new KeyboardStructs.KeyLinkMap{ keyName = "CRSR_LEFT", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_CRSR_LEFT_RIGHT.ToString(), 2),
+        }}},
+        { "vkey_CRSR_DOWN", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_CRSR_DOWN", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_CRSR_UP_DOWN.ToString(), 1),
+        }}},
+        { "vkey_CRSR_RIGHT", new KeyboardStructs.KeyLinkMap{ keyName = "CRSR_RIGHT", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_CRSR_LEFT_RIGHT.ToString(), 1),
+        }}},
+        { "vkey_NUM_0", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_0", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_0.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_0.ToString(), 2).Shift(),
+        }}},
+        { "vkey_NUM_PERIOD", new KeyboardStructs.KeyLinkMap{ keyName = "vkey_NUM_PERIOD", oskKeyLinks = new KeyboardStructs.OSKKeyLink[] {
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(), 1),
+            new KeyboardStructs.OSKKeyLink(Pet2001Constants.KeyName_PET2001.Key_PERIOD.ToString(), 2).Shift(),
+        }}},
+    };
+}

@@ -1,0 +1,4 @@
+public interface IMachineStartupPostAction
+{
+    void RunStartupPostAction();
+}

@@ -1,0 +1,4 @@
+public interface IUpdateOnPowerOn
+{
+    void UpdateOnPowerOn();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Base of the UI panel managers (AboutPanelManager).
+public class ChatUIManager : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Marks a GUI button that GuiController shows and hides.
+public class Activateable : MonoBehaviour
+{
+}
