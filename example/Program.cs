@@ -34,6 +34,7 @@ public static class Program
         UnityEngine.Object.FindObjectOfType<FieldMainMenuUIController>().StartScene();
         Host.RunFrames(5);
         Debug.Log("Scene " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + " is running");
+        Scenes.PowerOnAndOff();
 
         Host.Quit();
         return 0;

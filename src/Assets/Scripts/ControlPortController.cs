@@ -287,6 +287,7 @@ public class ControlPortController : MonoBehaviour, IMachineStartupPostAction
                 gameController.EraseMouseLeftClickText("Attach Joystick 1 to Control Port " + controlPortNumber);
                 gameController.EraseMouseLeftClickText("Attach Joystick 2 to Control Port " + controlPortNumber);
                 gameController.EraseMouseLeftClickText("Attach Joystick to Control Port");
+                gameController.EraseMouseLeftClickText("Attach Joystick " + joystickActivationController.selectedJoystickNumber + " to Control Port ");
             }
         } else
         {

@@ -43,7 +43,7 @@ public static class MediaFileUtil
             return new List<MediaFile>();
         }
         string criteria = (searchCriteria ?? "").Trim().ToLowerInvariant();
-        return new DirectoryInfo(folder).GetFiles("*" + fileExtension)
+        return new DirectoryInfo(folder).GetFiles()
             .Where(file => file.Extension.ToLowerInvariant() == fileExtension.ToLowerInvariant())
             .Where(file => file.Name.ToLowerInvariant().Contains(criteria))
             .OrderBy(file => file.Name)

@@ -318,12 +318,12 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
 
     private string GetEmulatorExecutable()
     {
-        return GetEmulatorWorkingDirectory() + gameController.props.GetEmulatorExecutable();
+        return System.IO.Path.Combine(GetEmulatorWorkingDirectory(), gameController.props.GetEmulatorExecutable());
     }
 
     private string GetEmulatorWorkingDirectory()
     {
-        return gameController.props.GetEmulatorWorkingDirectory() + "\\bin\\";
+        return System.IO.Path.Combine(gameController.props.GetEmulatorWorkingDirectory(), "bin");
     }
 
     public void RunStartupPostAction()

@@ -29,14 +29,30 @@ namespace UnityEngine.InputSystem
         public static InputDevice AddDevice(string name)
         {
             InputDevice device = new InputDevice(name);
-            onDeviceChange?.Invoke(device, InputDeviceChange.Added);
+            DeviceChanged(device, InputDeviceChange.Added);
             return device;
         }
 
         // Host: the device is unplugged; the code hears Disconnected, as when a cable is pulled.
         public static void RemoveDevice(InputDevice device)
         {
-            onDeviceChange?.Invoke(device, InputDeviceChange.Disconnected);
+            DeviceChanged(device, InputDeviceChange.Disconnected);
+        }
+
+        // Each listener in turn; one that throws is logged and the others still hear the change, as in Unity.
+        static void DeviceChanged(InputDevice device, InputDeviceChange change)
+        {
+            foreach (Action<InputDevice, InputDeviceChange> listener in onDeviceChange?.GetInvocationList() ?? new Delegate[0])
+            {
+                try
+                {
+                    listener(device, change);
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
+            }
         }
     }
 

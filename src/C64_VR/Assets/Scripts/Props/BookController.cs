@@ -114,7 +114,8 @@ public class BookController : MonoBehaviour
 			try
 			{
 				readPdfProcess = new Process();
-				readPdfProcess.StartInfo.FileName = mediaFile.fileFullpath;
+				readPdfProcess.StartInfo.FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : mediaFile.fileFullpath;
+				readPdfProcess.StartInfo.Arguments = Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + mediaFile.fileFullpath + "\"" : "";
 				readPdfProcess.EnableRaisingEvents = true;
 				readPdfProcess.Exited += new EventHandler(BookReadProcessExited);
 				readPdfProcess.Start();

@@ -85,7 +85,7 @@ public class SelectedBook : MonoBehaviour
         string fileExtension = ".png";
 
         // e.g. dir - C:\opt\Breadbox Library\disks\machine-name\[ name ]\
-        string dir = mediaFile.fileFullpath.Replace(mediaFile.fileExtension, @"\");
+        string dir = mediaFile.fileFullpath.Replace(mediaFile.fileExtension, Path.DirectorySeparatorChar.ToString());
         // e.g. filename - [ name ].png
         string filenamePdf = mediaFile.filename.Replace(mediaFile.fileExtension, fileExtension);
         //Full path of the image file next to the PDF file.
@@ -133,7 +133,8 @@ public class SelectedBook : MonoBehaviour
                 try
                 {
                     readPdfProcess = new Process();
-                    readPdfProcess.StartInfo.FileName = mediaFile.fileFullpath;
+                    readPdfProcess.StartInfo.FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : mediaFile.fileFullpath;
+                    readPdfProcess.StartInfo.Arguments = Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + mediaFile.fileFullpath + "\"" : "";
                     
                     readPdfProcess.Start(); //Open PDF file on running process of PC (like Pdf Viewer etc).
                     UnityEngine.Debug.Log("PDF-reader Started");
