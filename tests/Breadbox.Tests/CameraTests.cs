@@ -14,7 +14,6 @@ public class CameraTests : TestHost
 
     void Load(string scene)
     {
-        Scenes.Register();
         Host.LoadScene(scene);
         Host.RunFrames(2);
         gc = UnityEngine.Object.FindObjectOfType<GameController>();

@@ -14,18 +14,10 @@ public class JoystickTests : TestHost
 {
     const string CompetitionPro = "A SPEED-LINK Competition Pro";
     static readonly string viceHome = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VICE");
-    readonly string windowsDir = Path.Combine(Path.GetTempPath(), "breadbox-user32-" + Guid.NewGuid().ToString("N"));
     GameController gc;
     JoystickActivationController activation;
     DeviceInstance device;
     string logFile;
-
-    public JoystickTests()
-    {
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", windowsDir);
-        typeof(ViceMonitorClient).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
-        Scenes.Register();
-    }
 
     public override void Dispose()
     {
@@ -33,19 +25,6 @@ public class JoystickTests : TestHost
         if (device != null)
         {
             DirectInput.RemoveDevice(device);
-        }
-        foreach (string file in Directory.Exists(windowsDir) ? Directory.GetFiles(windowsDir, "window.*") : new string[0])
-        {
-            int pid = int.Parse(File.ReadAllLines(file)[0].Split(' ')[0]);
-            if (pid != Process.GetCurrentProcess().Id && File.Exists("/proc/" + pid + "/cmdline"))
-            {
-                Process.GetProcessById(pid).Kill();
-            }
-        }
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", null);
-        if (Directory.Exists(windowsDir))
-        {
-            Directory.Delete(windowsDir, true);
         }
     }
 

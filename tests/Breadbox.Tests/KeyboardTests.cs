@@ -15,15 +15,7 @@ using Xunit;
 // the host's modifiers, the footer indicator, the input settings panel and the keyboard layout setup.
 public class KeyboardTests : TestHost
 {
-    readonly string windows;
     int pairsRead;
-
-    public KeyboardTests()
-    {
-        Scenes.Register();
-        windows = Path.Combine(dataDir, "windows");
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", windows);
-    }
 
     public override void Dispose()
     {
@@ -34,16 +26,6 @@ public class KeyboardTests : TestHost
         }
         Keyboard.current.keyboardLayout = "00000409";
         Screen.fullScreen = false;
-        // A VICE left running by a failed test: its window's file names its process.
-        foreach (string window in Directory.Exists(windows) ? Directory.GetFiles(windows, "window.*") : new string[0])
-        {
-            int pid = int.Parse(File.ReadAllText(window).Split(' ')[0]);
-            if (File.Exists("/proc/" + pid + "/cmdline"))
-            {
-                Process.GetProcessById(pid).Kill();
-            }
-        }
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", null);
         base.Dispose();
     }
 

@@ -19,10 +19,6 @@ public class MediaTests : TestHost
 
     public MediaTests()
     {
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", Path.Combine(dataDir, "windows"));
-        // A new player starts with fresh statics; the monitor client's send timer counts on the clock that Host.Reset restarted.
-        typeof(ViceMonitorClient).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
-        Scenes.Register();
         // Each library holds three files of its kind, named in different ways, and one of another kind.
         foreach (string ext in new[] { ".d64", ".tap", ".crt", ".prg", ".pdf" })
         {
@@ -35,17 +31,6 @@ public class MediaTests : TestHost
 
     public override void Dispose()
     {
-        Host.Reset();
-        string windows = Path.Combine(dataDir, "windows");
-        foreach (string file in Directory.Exists(windows) ? Directory.GetFiles(windows, "window.*") : new string[0])
-        {
-            int pid = int.Parse(File.ReadAllLines(file)[0].Split(' ')[0]);
-            if (pid != Process.GetCurrentProcess().Id && File.Exists("/proc/" + pid + "/cmdline"))
-            {
-                Process.GetProcessById(pid).Kill();
-            }
-        }
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", null);
         Environment.SetEnvironmentVariable("PATH", path);
         base.Dispose();
     }

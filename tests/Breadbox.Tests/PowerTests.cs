@@ -12,47 +12,12 @@ using Xunit;
 public class PowerTests : TestHost
 {
     static readonly string viceHome = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VICE");
-    readonly string windowsDir = Path.Combine(Path.GetTempPath(), "breadbox-user32-" + Guid.NewGuid().ToString("N"));
     GameController gc;
     string logFile;
 
     [DllImport("user32.dll", CharSet = CharSet.Unicode)]
     static extern IntPtr CreateWindowExW(uint exStyle, string className, string windowName, uint style, int x, int y, int width, int height,
         IntPtr parent, IntPtr menu, IntPtr instance, IntPtr param);
-
-    public PowerTests()
-    {
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", windowsDir);
-        // A new player starts with fresh statics; the monitor client's send timer counts on the clock that Host.Reset restarted.
-        typeof(ViceMonitorClient).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
-        Scenes.Register();
-    }
-
-    public override void Dispose()
-    {
-        base.Dispose();
-        // Any VICE that this test's windows name and that is still running.
-        foreach (string file in Directory.Exists(windowsDir) ? Directory.GetFiles(windowsDir, "window.*") : new string[0])
-        {
-            int pid = int.Parse(File.ReadAllLines(file)[0].Split(' ')[0]);
-            try
-            {
-                if (pid != Process.GetCurrentProcess().Id)
-                {
-                    Process.GetProcessById(pid).Kill();
-                }
-            }
-            catch (Exception e) when (e is ArgumentException || e is InvalidOperationException)
-            {
-                // it has ended
-            }
-        }
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", null);
-        if (Directory.Exists(windowsDir))
-        {
-            Directory.Delete(windowsDir, true);
-        }
-    }
 
     void Load(string scene, string viceHomeDir = null)
     {

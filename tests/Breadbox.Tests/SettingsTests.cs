@@ -13,18 +13,6 @@ using static Properties.SettingsPropName;
 // In a machine: the settings panels, the side menu, the info panel and the footer.
 public class SettingsTests : TestHost
 {
-    public SettingsTests()
-    {
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", Path.Combine(dataDir, "windows"));
-        Scenes.Register();
-    }
-
-    public override void Dispose()
-    {
-        base.Dispose();
-        Environment.SetEnvironmentVariable("USER32_WINDOWS_DIR", null);
-    }
-
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
     static GameController Load(string scene, params string[] prefs)

@@ -13,7 +13,6 @@ public class SetupTests : TestHost
 
     public SetupTests()
     {
-        Scenes.Register();
         Directory.SetCurrentDirectory(dataDir);
     }
 

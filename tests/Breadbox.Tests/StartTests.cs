@@ -7,11 +7,6 @@ using Xunit;
 // The start: the intro, the main menu and picking a model, as example/ joins them.
 public class StartTests : TestHost
 {
-    public StartTests()
-    {
-        Scenes.Register();
-    }
-
     static void Key(KeyCode keyCode)
     {
         Host.QueueEvent(new Event { type = EventType.KeyDown, keyCode = keyCode });
