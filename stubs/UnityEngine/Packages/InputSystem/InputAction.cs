@@ -75,11 +75,6 @@ namespace UnityEngine.InputSystem
                 this.value = value;
             }
 
-            public TValue ReadValue<TValue>() where TValue : struct
-            {
-                return (TValue)value;
-            }
-
             public object ReadValueAsObject()
             {
                 return value;
