@@ -281,15 +281,22 @@ int PostMessageW(intptr_t hwnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
     return ok;
 }
 
+// The async key state of every virtual key, kept in the file "keys"; p gets that file's path.
+static void read_keys(char *p, unsigned char keys[256])
+{
+    file(p, "keys", 0);
+    FILE *f = fopen(p, "r");
+    if (!f || fread(keys, 1, 256, f) != 256) memset(keys, 0, 256);
+    if (f) fclose(f);
+}
+
 // Keyboard inputs change the async key state and go as WM_KEYDOWN/WM_KEYUP to the foreground window.
 uint32_t SendInput(uint32_t count, const void *inputs, int size)
 {
     char p[4200];
-    unsigned char keys[256] = { 0 };
+    unsigned char keys[256];
     lock();
-    file(p, "keys", 0);
-    FILE *f = fopen(p, "r");
-    if (f) { if (fread(keys, 1, sizeof keys, f) != sizeof keys) memset(keys, 0, sizeof keys); fclose(f); }
+    read_keys(p, keys);
     int h = foreground();
     for (uint32_t i = 0; i < count; i++) {
         const INPUT *in = (const INPUT *)((const char *)inputs + (size_t)i * size);
@@ -298,7 +305,7 @@ uint32_t SendInput(uint32_t count, const void *inputs, int size)
         keys[in->u.ki.wVk & 0xFF] = !up;
         if (h) post(h, up ? WM_KEYUP : WM_KEYDOWN, in->u.ki.wVk, up ? (intptr_t)0xC0000001 : 1);
     }
-    f = fopen(p, "w");
+    FILE *f = fopen(p, "w");
     if (f) { fwrite(keys, 1, sizeof keys, f); fclose(f); }
     unlock();
     return count;
@@ -340,11 +347,9 @@ int PeekMessageW(MSG *msg, intptr_t hwnd, uint32_t min, uint32_t max, uint32_t r
 int16_t GetAsyncKeyState(int vk)
 {
     char p[4200];
-    unsigned char keys[256] = { 0 };
+    unsigned char keys[256];
     lock();
-    file(p, "keys", 0);
-    FILE *f = fopen(p, "r");
-    if (f) { if (fread(keys, 1, sizeof keys, f) != sizeof keys) memset(keys, 0, sizeof keys); fclose(f); }
+    read_keys(p, keys);
     unlock();
     return keys[vk & 0xFF] ? (int16_t)0x8000 : 0;
 }
