@@ -13,7 +13,6 @@ using Xunit;
 public class JoystickTests : TestHost
 {
     const string CompetitionPro = "A SPEED-LINK Competition Pro";
-    static readonly string viceHome = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VICE");
     GameController gc;
     JoystickActivationController activation;
     DeviceInstance device;
@@ -30,13 +29,7 @@ public class JoystickTests : TestHost
 
     void Load(string scene)
     {
-        // VICE from a copy of its own, so that its log is this test's.
-        string home = Path.Combine(dataDir, "VICE");
-        Directory.CreateDirectory(Path.Combine(home, "bin"));
-        foreach (string file in Directory.GetFiles(Path.Combine(viceHome, "bin"), "*.*").Where(f => !f.EndsWith(".log")))
-        {
-            File.Copy(file, Path.Combine(home, "bin", Path.GetFileName(file)), true);
-        }
+        string home = OwnVice();
         PlayerPrefs.SetString("VICE_HOME_DIR", home);
         PlayerPrefs.Save();
         Host.LoadScene(scene);

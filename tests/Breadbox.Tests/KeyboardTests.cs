@@ -170,15 +170,7 @@ public class KeyboardTests : TestHost
 
     GameController PowerOn(string scene)
     {
-        // A new player starts with fresh statics: the monitor client's send timer counts on the clock that Host.Reset restarted.
-        typeof(ViceMonitorClient).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
-        // VICE's own copy, so that its log (in its bin folder) is this test's.
-        Directory.CreateDirectory(Path.Combine(dataDir, "VICE", "bin"));
-        foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VICE", "bin")).Where(f => !f.EndsWith(".log")))
-        {
-            File.Copy(file, Path.Combine(dataDir, "VICE", "bin", Path.GetFileName(file)));
-        }
-        PlayerPrefs.SetString("VICE_HOME_DIR", Path.Combine(dataDir, "VICE"));
+        PlayerPrefs.SetString("VICE_HOME_DIR", OwnVice());
         PlayerPrefs.Save();
         LoadMachine(scene);
         var gameController = Find<GameController>();

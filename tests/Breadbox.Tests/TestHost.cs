@@ -22,6 +22,21 @@ public abstract class TestHost : IDisposable
         Scenes.Register();
     }
 
+    // A copy of the VICE stand-in of the output folder, so that its logs (in its bin folder) are this test's; its home.
+    protected string OwnVice()
+    {
+        string home = Path.Combine(dataDir, "VICE");
+        Directory.CreateDirectory(Path.Combine(home, "bin"));
+        foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VICE", "bin")))
+        {
+            if (!file.EndsWith(".log"))
+            {
+                File.Copy(file, Path.Combine(home, "bin", Path.GetFileName(file)), true);
+            }
+        }
+        return home;
+    }
+
     public virtual void Dispose()
     {
         Host.Reset();
