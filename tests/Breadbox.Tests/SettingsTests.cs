@@ -4,6 +4,8 @@ using System.IO.MemoryMappedFiles;
 using System.Linq;
 using SharpDX.DirectInput;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.InputSystem;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.HighDefinition;
 using UnityEngine.UI;
@@ -59,6 +61,53 @@ public class SettingsTests : TestHost
 
         Load("C64");
         Assert.All(toggles, prop => Assert.True(Setting<SettingsToggleController>(prop).toggle.isOn));
+    }
+
+    // A key typed on the PC and a game controller's fire button sound only while their ambient toggle is on;
+    // a key clicked on the 3D keyboard always sounds.
+    [Fact]
+    public void AmbientSoundTogglesSilenceTypedKeysAndTheJoystickButNotClickedKeys()
+    {
+        var pad = DirectInput.AddDevice("Pad A");
+        try
+        {
+            var gc = Load("C64");
+            Choose(DropdownSetting(JOYSTICK_1_CONTROLLER), "Pad A");
+            var audio = gc.audioController;
+            var sound = audio.GetComponent<AudioSource>();
+            var key = GameObject.Find("Key_A").GetComponent<EventTrigger>();
+            foreach (bool on in new[] { false, true })
+            {
+                foreach (var prop in new[] { AMBIENT_KEYPRESS_SOUNDS, AMBIENT_JOYSTICK_SOUNDS })
+                {
+                    var setting = Setting<SettingsToggleController>(prop);
+                    setting.toggle.isOn = on;
+                    setting.Save();
+                }
+                Host.Tick();
+
+                sound.lastOneShot = null;
+                Keyboard.current.Press(Key.A);
+                Assert.Same(on ? audio.keyDown : null, sound.lastOneShot);
+                Keyboard.current.Release(Key.A);
+
+                sound.lastOneShot = null;
+                pad.State.Buttons[0] = true;
+                Host.Tick();
+                Assert.Same(on ? audio.joystickFire : null, sound.lastOneShot);
+                pad.State.Buttons[0] = false;
+                Host.Tick();
+
+                sound.lastOneShot = null;
+                key.OnPointerDown(new PointerEventData { button = PointerEventData.InputButton.Left });
+                Assert.Same(audio.keyDown, sound.lastOneShot);
+                key.OnPointerUp(new PointerEventData { button = PointerEventData.InputButton.Left });
+            }
+        }
+        finally
+        {
+            DirectInput.RemoveDevice(pad);
+        }
     }
 
     [Fact]

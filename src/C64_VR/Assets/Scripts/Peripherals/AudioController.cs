@@ -19,6 +19,9 @@ public class AudioController : MonoBehaviour
     private AudioSource playLoopSource;
     private AudioSource ffwdLoopSource;
     private AudioSource rewLoopSource;
+    private Properties props;
+    private bool keypressSounds;
+    private bool joystickSounds;
 
     void Awake()
     {
@@ -26,6 +29,28 @@ public class AudioController : MonoBehaviour
         playLoopSource = gameObject.AddComponent<AudioSource>();
         ffwdLoopSource = gameObject.AddComponent<AudioSource>();
         rewLoopSource = gameObject.AddComponent<AudioSource>();
+    }
+
+    void Start()
+    {
+        props = FindObjectOfType<GameController>().props;
+        ReadAudioProps();
+    }
+
+    void Update()
+    {
+        if (audioPropsChanged)
+        {
+            ReadAudioProps();
+        }
+    }
+
+    // The ambient sound settings: keys typed on the PC keyboard and the joysticks sound only while they are on.
+    private void ReadAudioProps()
+    {
+        keypressSounds = props.IsMachinePropTrue(Properties.SettingsPropName.AMBIENT_KEYPRESS_SOUNDS);
+        joystickSounds = props.IsMachinePropTrue(Properties.SettingsPropName.AMBIENT_JOYSTICK_SOUNDS);
+        audioPropsChanged = false;
     }
 
     private void Play(AudioClip clip)
@@ -53,17 +78,18 @@ public class AudioController : MonoBehaviour
     public void PlayHoverSound() { Play(hoverSound); }
     public void PlayMainUnitPowerSwitchSound(bool on) { Play(on ? mainUnitPowerOn : mainUnitPowerOff); }
     public void PlayMonitor1702PowerStateSound(bool on) { Play(on ? peripheralsSound.Monitor1702PowerOn : peripheralsSound.Monitor1702PowerOff); }
-    public void PlayKeySound(string keyName, bool down, bool mouseClick) { Play(down ? keyDown : keyUp); }
+    public void PlayKeySound(string keyName, bool down, bool mouseClick) { if (mouseClick || keypressSounds) Play(down ? keyDown : keyUp); }
     public void PlayCartridgeAttachDetach(bool attach) { Play(attach ? cartridgeAttach : cartridgeDetach); }
     public void PlayFloppySlideInOut(bool slideIn) { Play(slideIn ? peripheralsSound.FloppyDiskSlideIn : peripheralsSound.FloppyDiskSlideOut); }
     public void PlayFloppyDriveDoorLeverStateSound(bool leverOpen) { Play(leverOpen ? peripheralsSound.DiskDriveLeverOpen : peripheralsSound.DiskDriveLeverClose); }
 
-    public void PlayJoystickLeftSound(bool down) { Play(down ? joystickMove : null); }
-    public void PlayJoystickRightSound(bool down) { Play(down ? joystickMove : null); }
-    public void PlayJoystickForwardSound(bool down) { Play(down ? joystickMove : null); }
-    public void PlayJoystickBackwardSound(bool down) { Play(down ? joystickMove : null); }
-    public void PlayJoystickLeftFireSound(bool down) { Play(down ? joystickFire : null); }
-    public void PlayJoystickRightFireSound(bool down) { Play(down ? joystickFire : null); }
+    public void PlayJoystickLeftSound(bool down) { PlayJoystickSound(down ? joystickMove : null); }
+    public void PlayJoystickRightSound(bool down) { PlayJoystickSound(down ? joystickMove : null); }
+    public void PlayJoystickForwardSound(bool down) { PlayJoystickSound(down ? joystickMove : null); }
+    public void PlayJoystickBackwardSound(bool down) { PlayJoystickSound(down ? joystickMove : null); }
+    public void PlayJoystickLeftFireSound(bool down) { PlayJoystickSound(down ? joystickFire : null); }
+    public void PlayJoystickRightFireSound(bool down) { PlayJoystickSound(down ? joystickFire : null); }
+    private void PlayJoystickSound(AudioClip clip) { if (joystickSounds) Play(clip); }
 
     public void PlayTapeDrivePlaySoundLoop(bool play) { PlayLoop(playLoopSource, peripheralsSound.TapeDrivePlayLoop, play); }
     public void PlayTapeDriveFfwdSoundLoop(bool play) { PlayLoop(ffwdLoopSource, peripheralsSound.TapeDriveFfwdLoop, play); }
