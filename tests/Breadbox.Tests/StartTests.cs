@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -140,6 +141,33 @@ public class StartTests : TestHost
         finally
         {
             Directory.SetCurrentDirectory(cwd);
+        }
+    }
+
+    // The README's start after a setup install: Mono cannot start a program from its C:\... folder. As in Unity's player,
+    // the emulator thread's exception is logged and the player goes on to its normal end.
+    [Fact]
+    public void PlayerLogsTheEmulatorThreadsExceptionAfterASetupInstallAndEndsNormally()
+    {
+        string home = Path.Combine(@"C:\opt\Breadbox Emulators\VICE", "VICE_IOI-3.5.3-win64");
+        Directory.CreateDirectory(Path.Combine(dataDir, home, "bin"));
+        File.Copy(Path.Combine(OwnVice(), "bin", "x64sc.exe"), Path.Combine(dataDir, home, "bin", "x64sc.exe"));
+        PlayerPrefs.SetString("VICE_HOME_DIR", home);
+        PlayerPrefs.SetString("VICE_IOI_VERSION", "3.5.3");
+        PlayerPrefs.Save();
+        var start = new ProcessStartInfo("mono", "\"" + Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Breadbox.Player.exe") + "\" C64")
+        {
+            WorkingDirectory = dataDir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+        };
+        using (var player = Process.Start(start))
+        {
+            var error = player.StandardError.ReadToEndAsync();
+            string output = player.StandardOutput.ReadToEnd() + error.Result;
+            Assert.True(player.WaitForExit(120000));
+            Assert.Contains("Win32Exception", output);
+            Assert.Contains("at ViceProcess.StartEmulatorInThread", output);
+            Assert.Contains("Power: VICE did not come up.", output);
+            Assert.Equal(0, player.ExitCode);
         }
     }
 }
