@@ -151,7 +151,7 @@ public class StartTests : TestHost
     {
         string home = Path.Combine(@"C:\opt\Breadbox Emulators\VICE", "VICE_IOI-3.5.3-win64");
         Directory.CreateDirectory(Path.Combine(dataDir, home, "bin"));
-        File.Copy(Path.Combine(OwnVice(), "bin", "x64sc.exe"), Path.Combine(dataDir, home, "bin", "x64sc.exe"));
+        File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "VICE", "bin", "x64sc.exe"), Path.Combine(dataDir, home, "bin", "x64sc.exe"));
         PlayerPrefs.SetString("VICE_HOME_DIR", home);
         PlayerPrefs.SetString("VICE_IOI_VERSION", "3.5.3");
         PlayerPrefs.Save();
