@@ -140,7 +140,7 @@ public class ControlPortController : MonoBehaviour, IMachineStartupPostAction
         if (gameController.machineState.gameControllerAvailable)
         {
             bool attach = !attached;
-            JoystickController joystickController = GetJoystickController(joyNumber);
+            JoystickController joystickController = GetJoystickController(attach ? joyNumber : connectedJoyNumber);
             SetControlPortDevice(joystickController.joyNumber, joystickController.connectedJoyNumber, joystickController.connectedControllerIndex, joystickController.connectedControllerName);            
                         
             if (gameController.machineState.machinePowerOn)
@@ -189,6 +189,7 @@ public class ControlPortController : MonoBehaviour, IMachineStartupPostAction
                     connectedJoyNumber = 0;
                     gameController.props.SetMachineProp(Properties.PropName.CURRENT_JOYSTICK2_PORT, 0.ToString());
                 }
+                SetControlPortDevice(0, 0, 0, "");
                 int selectedJoyNumer = joystickActivationController.selectedJoystickNumber;
                 SetMouseLeftClickText("Attach Joystick " + selectedJoyNumer + " to Control Port");
                 if (!gameController.machineState.machinePowerOn)
