@@ -188,6 +188,14 @@ public class MediaTests : TestHost
         Assert.Equal("", Get(Prop.DISK1_FILE_FULLPATH));
         Assert.False(floppy.floppyDisk.activeSelf);
         Assert.Equal(MediaFileUtil.NO_DISK, Find<ActiveDisk>().title.text);
+
+        // A new blank made while the empty drive is closed goes to unit 8 at once.
+        lever.SwitchLever();
+        var active = Find<ActiveDisk>();
+        active.NewBlank();
+        active.newName.text = "Fresh";
+        active.CreateNewBlank();
+        AssertViceGot("attach \"" + disk + "\" 8", "detach 8", "attach \"" + Path.Combine(Library(".d64"), "Fresh.d64") + "\" 8");
     }
 
     [Theory]

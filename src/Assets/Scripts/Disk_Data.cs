@@ -162,6 +162,7 @@ public class ActiveDisk : MonoBehaviour
         applyButton.SetActive(false);
         newBlankButton.SetActive(false);
         InitActiveDiskData();
+        newFloppyController.AttachFloppy();
         diskBrowser.InitDiskBrowserSearchPanels();
     }
 
