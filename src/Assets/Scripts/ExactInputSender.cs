@@ -221,8 +221,9 @@ public class ExactInputSender : MonoBehaviour
         }
     }   
 
-    void OnDisable()
+    void OnDestroy()
     {
+        sharedMemAttached = false;
         DisposeSharedMemory();
     }    
 

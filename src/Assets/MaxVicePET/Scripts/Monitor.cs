@@ -287,8 +287,9 @@ public class Monitor : MonoBehaviour {
 		}
 	}
 
-	private void OnDisable()
+	private void OnDestroy()
 	{
+		sharedMemAttached = false;
 		DisposeSharedMemory();
 	}
 
