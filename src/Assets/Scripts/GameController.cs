@@ -85,10 +85,10 @@ public class GameController : MonoBehaviour {
             return;
         }
         if (cameraController.IsKeyboardView()) {
-            if (cassetteTapeController.state == 1) {
+            if (cassetteTapeController && cassetteTapeController.state == 1) {
                 return;
             }
-            if (bookController.animState == BookController.BookAnimState.PICKUP_KEYBOARD_CLOSEUP) {
+            if (bookController && bookController.animState == BookController.BookAnimState.PICKUP_KEYBOARD_CLOSEUP) {
                 return;
             }
         }
