@@ -129,6 +129,22 @@ public class PowerTests : TestHost
     }
 
     [Fact]
+    public void AViceThatEndsWithoutItsWindowStopsTheSpinnerAndThePowerOnCanBeTriedAgain()
+    {
+        string home = OwnVice(), exe = Path.Combine(home, "bin", "x64sc.exe");
+        File.WriteAllText(exe, "#!/bin/sh\n");
+        Process.Start(new ProcessStartInfo("chmod", "+x \"" + exe + "\"") { UseShellExecute = false }).WaitForExit();
+        Load("C64", home);
+        gc.computerPower.OnClickSwitchPower();
+        Assert.True(Host.RunUntil(() => gc.footerSpinner.spinnerIcon.activeSelf, 5));
+        Assert.True(Host.RunUntil(() => !gc.footerSpinner.spinnerIcon.activeSelf && gc.computerPower.allowPowerSwitching, 30));
+        Assert.False(gc.machineState.machinePowerOn);
+
+        File.Copy(Path.Combine(viceHome, "bin", "x64sc.exe"), exe, true);
+        PowerOn(gc.computerPower.OnClickSwitchPower);
+    }
+
+    [Fact]
     public void RemoteMonitorCommandsReachViceInOrderWhileOn()
     {
         Load("C64");

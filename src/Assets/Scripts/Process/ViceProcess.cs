@@ -134,6 +134,7 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
             {
                 emulatorProcess.WaitForExit();
             }
+            emulatorThreadRunning = false;
         }
     }
 
@@ -295,8 +296,13 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
     private IEnumerator DelaydMachineStartupPostActions()
     {
         yield return new WaitWhile(delegate {
-            return emuWindowUpAndRunning == false;
+            return emuWindowUpAndRunning == false && emulatorThread != null && emulatorThread.IsAlive;
         });
+        if (emuWindowUpAndRunning == false)
+        {
+            gameController.footerSpinner.SetSpinnerActive(false);
+            yield break;
+        }
         gameController.machineState.machinePowerOn = true;
         yield return new WaitForSeconds(0.7f);
         gameController.footerSpinner.SetSpinnerActive(false);
