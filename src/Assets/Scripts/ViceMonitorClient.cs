@@ -324,7 +324,7 @@ public class ViceMonitorClient : MonoBehaviour
                 remoteMonitorOn = false;
             }
         }
-        catch (SocketException ex){
+        catch (Exception ex) when (ex is SocketException || ex is System.IO.IOException){
             remoteMonitorOn = false;
             this.messageStatus = 0;
             Debug.Log("SocketListener Socket exception: " + ex);
