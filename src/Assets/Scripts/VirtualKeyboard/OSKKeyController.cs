@@ -59,19 +59,19 @@ public class OSKKeyController : MonoBehaviour {
             foreach (var oskKeyLink in oskKeyLinks) {
                 if (!keyOutShift && oskKeyLink.modifKeyState.SHIFT) {
                     keyLinkShift = oskKeyLink;
-                    keyOutShift = FindKeyLinkGameObject(oskKeyLink.outKeyName).GetComponent<KeyboardKeyController>();
+                    keyOutShift = FindKeyLinkGameObject(oskKeyLink.outKeyName)?.GetComponent<KeyboardKeyController>();
                 } else if (!keyOutLeftCtrl && oskKeyLink.modifKeyState.L_CTRL) {
                     keyLinkLeftCtrl = oskKeyLink;
-                    keyOutLeftCtrl = FindKeyLinkGameObject(oskKeyLink.outKeyName).GetComponent<KeyboardKeyController>();
+                    keyOutLeftCtrl = FindKeyLinkGameObject(oskKeyLink.outKeyName)?.GetComponent<KeyboardKeyController>();
                 } else if (!keyOutRightCtrl && oskKeyLink.modifKeyState.R_CTRL) {
                     keyLinkRightCtrl = oskKeyLink;
-                    keyOutRightCtrl = FindKeyLinkGameObject(oskKeyLink.outKeyName).GetComponent<KeyboardKeyController>();
+                    keyOutRightCtrl = FindKeyLinkGameObject(oskKeyLink.outKeyName)?.GetComponent<KeyboardKeyController>();
                 } else if (!keyOutAltGr && oskKeyLink.modifKeyState.ALT_GR) {
                     keyLinkAltGr = oskKeyLink;
-                    keyOutAltGr = FindKeyLinkGameObject(oskKeyLink.outKeyName).GetComponent<KeyboardKeyController>();
+                    keyOutAltGr = FindKeyLinkGameObject(oskKeyLink.outKeyName)?.GetComponent<KeyboardKeyController>();
                 } else if (!keyOut) {
                     keyLink = oskKeyLink;
-                    keyOut = FindKeyLinkGameObject(oskKeyLink.outKeyName).GetComponent<KeyboardKeyController>();
+                    keyOut = FindKeyLinkGameObject(oskKeyLink.outKeyName)?.GetComponent<KeyboardKeyController>();
                 }
             }
             if (firstInitWithoutShifts) {
