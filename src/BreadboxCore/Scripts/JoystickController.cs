@@ -112,7 +112,7 @@ public class JoystickController : MonoBehaviour
 
         if ((button2 || button5) && !leftButtonDown)
             LeftButtonDown2();
-        if (!button2 && !button5 && leftButtonDown)
+        if (!button2 && !button5 && leftButtonDown && !(rightButtonDown && !joystickRightButtonAnim))
             LeftButtonUp2();
 
         if ((button3 || button4) && !rightButtonDown)
