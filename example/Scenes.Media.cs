@@ -119,6 +119,7 @@ public static partial class Scenes
         book.gameObject.AddComponent<MeshRenderer>();
         book.gameObject.AddComponent<BoxCollider>();
         book.emptyBookCoverGameObject = s.Obj("EmptyBookCover", book.gameObject);
+        book.emptyBookCoverGameObject.AddComponent<MeshRenderer>();
         book.emptyBookTitle = s.Add<TextMeshPro>("EmptyBookTitle", book.gameObject);
         book.spotLight1 = s.Add<Light>("BookSpotLight1", book.gameObject);
         book.spotLight2 = s.Add<Light>("BookSpotLight2", book.gameObject);

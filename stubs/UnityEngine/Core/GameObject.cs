@@ -52,7 +52,13 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() { return GetComponents<T>().FirstOrDefault(); }
+        public T GetComponent<T>()
+        {
+            // As in Unity: a type that is neither a component nor an interface is refused.
+            if (!typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsInterface)
+                throw new ArgumentException("GetComponent requires a Component type or an interface: " + typeof(T).Name);
+            return GetComponents<T>().FirstOrDefault();
+        }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }

@@ -80,7 +80,7 @@ public class BookController : MonoBehaviour
             }
             else
             {
-                Texture2D texture = emptyBookCoverGameObject.GetComponent<Texture2D>();
+                Texture2D texture = (Texture2D)emptyBookCoverGameObject.GetComponent<Renderer>().material.GetTexture("_BaseColorMap");
                 GetComponent<Renderer>().material.SetTexture("_BaseColorMap", texture);
                 GetComponent<Renderer>().material.SetTexture("_SpecularColorMap", texture);
                 emptyBookTitle.text = mediaFile.name;
@@ -88,7 +88,7 @@ public class BookController : MonoBehaviour
         }
         else
         {
-            Texture2D texture = emptyBookCoverGameObject.GetComponent<Texture2D>();
+            Texture2D texture = (Texture2D)emptyBookCoverGameObject.GetComponent<Renderer>().material.GetTexture("_BaseColorMap");
             GetComponent<Renderer>().material.SetTexture("_BaseColorMap", texture);
             GetComponent<Renderer>().material.SetTexture("_SpecularColorMap", texture);
             emptyBookTitle.text = "";
