@@ -491,7 +491,7 @@ public class OS_C64_keymap_US {
         { "vkey_QUOTE" ,new KeyLinkMap {
                 keyName = "QUOTE",
                 oskKeyLinks = new OSKKeyLink[]{new OSKKeyLink(C64Constants.KeyName_C64.Key_7.ToString(),2),
-                                                            new OSKKeyLink(C64Constants.KeyName_C64.Key_2.ToString(),1).Shift()}
+                                                            new OSKKeyLink(C64Constants.KeyName_C64.Key_2.ToString(),2).Shift()}
                             }
         },
 
