@@ -174,7 +174,7 @@ public class SettingsTests : TestHost
     [Fact]
     public void JoystickControllersListTheDevicesAndWarnWhenOneIsLinkedTwice()
     {
-        var pad = DirectInput.AddDevice("Pad A");
+        DeviceInstance pad = DirectInput.AddDevice("Pad A"), padB = null;
         try
         {
             var gc = Load("C64");
@@ -190,10 +190,19 @@ public class SettingsTests : TestHost
             Load("C64");
             Assert.Equal("Pad A", DropdownSetting(JOYSTICK_1_CONTROLLER).dropdown.captionText.text);
             Assert.Equal("Pad A", Find<JoystickActivationController>().connectedController2Name);
+
+            // The chosen controller moves up the list when one before it is unplugged: it is found by its name.
+            padB = DirectInput.AddDevice("Pad B");
+            Load("C64");
+            Choose(DropdownSetting(JOYSTICK_1_CONTROLLER), "Pad B");
+            DirectInput.RemoveDevice(pad);
+            Load("C64");
+            Assert.Equal("Pad B", DropdownSetting(JOYSTICK_1_CONTROLLER).dropdown.captionText.text);
         }
         finally
         {
             DirectInput.RemoveDevice(pad);
+            DirectInput.RemoveDevice(padB);
         }
     }
 

@@ -94,6 +94,7 @@ public class SettingsDropdownController : MonoBehaviour, IUpdateOnPowerOn
                 propValue = propValueSplitted[1];
             }
 
+            indexOfPropName = -1;
             if (dropdown.options.Count > indexInList)
             {
                 indexOfPropName = dropdown.options.FindIndex(indexInList, o => o.text == propValue);
@@ -117,6 +118,7 @@ public class SettingsDropdownController : MonoBehaviour, IUpdateOnPowerOn
                 propValue = propValueSplitted[1];
             }
 
+            indexOfPropName = -1;
             if (dropdown.options.Count > indexInList)
             {
                 indexOfPropName = dropdown.options.FindIndex(indexInList, o => o.text == propValue);
