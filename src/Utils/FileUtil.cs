@@ -10,11 +10,16 @@ public static class FileUtil
         try
         {
             Directory.CreateDirectory(destinationDir);
+            string rootDir = Path.GetFullPath(destinationDir);
+            if (!rootDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                rootDir += Path.DirectorySeparatorChar;
             using (ZipArchive archive = ZipFile.OpenRead(zipFilePath))
             {
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
                     string path = Path.GetFullPath(Path.Combine(destinationDir, entry.FullName));
+                    if (!path.StartsWith(rootDir, StringComparison.Ordinal))
+                        throw new IOException("Entry is outside the destination directory: " + entry.FullName);
                     if (entry.Name == "")
                     {
                         Directory.CreateDirectory(path);
