@@ -33,7 +33,7 @@ public class FooterKeyboardControllerXXX : MonoBehaviour
     public void UpdateActive()
     {
         SetActive(gameController.vice.IsEmulatorPresent());
-        StartCoroutine(DelaydActiveCheck(0.5f));
+        StartCoroutine(DelayedActiveCheck(0.5f));
     }
 
     private void SetActive(bool active)
@@ -42,13 +42,13 @@ public class FooterKeyboardControllerXXX : MonoBehaviour
         FooterKeyboardActive.SetActive(active);
     }
 
-    IEnumerator DelaydActiveCheck(float seconds)
+    IEnumerator DelayedActiveCheck(float seconds)
     {
         yield return new WaitForSeconds(seconds);
         SetActive(gameController.vice.IsForegroundWindow());
         if (active)
         {
-            StartCoroutine(DelaydActiveCheck(1f));
+            StartCoroutine(DelayedActiveCheck(1f));
         }
     }
 }

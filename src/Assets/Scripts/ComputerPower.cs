@@ -97,7 +97,7 @@ public class ComputerPower : MonoBehaviour
         yield return new WaitForSecondsRealtime(1);
         gameController.vice.SetPower(powerToState);
         StartCoroutine(WaitUntilPowerSwitchingIsEnabledAgain(powerToState));
-        StartCoroutine(LateSetforegroungWindow());
+        StartCoroutine(LateSetForegroundWindow());
     }
 
     IEnumerator WaitUntilPowerSwitchingIsEnabledAgain(bool powerToState)
@@ -106,7 +106,7 @@ public class ComputerPower : MonoBehaviour
         allowPowerSwitching = true;
     }
 
-    IEnumerator LateSetforegroungWindow()
+    IEnumerator LateSetForegroundWindow()
     {
         yield return new WaitForSecondsRealtime(1f);
         if (gameController.vice.IsForegroundWindow())
@@ -115,7 +115,7 @@ public class ComputerPower : MonoBehaviour
         }
         else
         {
-            StartCoroutine(LateSetforegroungWindow());
+            StartCoroutine(LateSetForegroundWindow());
         }
     }
 

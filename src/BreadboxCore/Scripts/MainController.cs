@@ -156,7 +156,7 @@ public class MainController : MonoBehaviour
         aboutController.SetVisible(true);
     }
 
-    private IEnumerator DelaydLoadScene()
+    private IEnumerator DelayedLoadScene()
     {
         yield return new WaitForSeconds(0.1f);
         SceneManager.LoadScene(modelProperties.GetScene());

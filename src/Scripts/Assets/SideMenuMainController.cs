@@ -139,10 +139,10 @@ public class SideMenuMainController : MonoBehaviour
 
     public void PointerExit()
     {
-        StartCoroutine(DelaydAutoHideTrigger());
+        StartCoroutine(DelayedAutoHideTrigger());
     }
 
-    IEnumerator DelaydAutoHideTrigger()
+    IEnumerator DelayedAutoHideTrigger()
     {
         yield return new WaitForSeconds(0.3f);
         if (!IsSomeMenuActive())

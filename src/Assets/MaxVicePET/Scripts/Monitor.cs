@@ -246,7 +246,7 @@ public class Monitor : MonoBehaviour {
 					unityFrameCounter = 0;
 					firstPixelSignal = nativeArrayPixels[4];
 
-					StartCoroutine (DelaydScreenEffectsOn ());
+					StartCoroutine (DelayedScreenEffectsOn ());
 				}
 			}
 
@@ -311,7 +311,7 @@ public class Monitor : MonoBehaviour {
 		if (!screenAmbientLight & monitorShouldBeLit)
         {
 			screenAmbientLight = monitorShouldBeLit;
-			StartCoroutine (DelaydAmbientLightOn ());
+			StartCoroutine (DelayedAmbientLightOn ());
 
         }
 		else if (!monitorShouldBeLit) {
@@ -322,7 +322,7 @@ public class Monitor : MonoBehaviour {
 		}
     }
 		
-	IEnumerator DelaydScreenEffectsOn() {
+	IEnumerator DelayedScreenEffectsOn() {
 		// Delay screen on effects until the scene has changed enough from the original texture
 		yield return new WaitWhile(() => !gameController.machineState.machinePowerOn || !gameController.machineState.monitorPowerOn);
 
@@ -343,7 +343,7 @@ public class Monitor : MonoBehaviour {
 		SetUpScreenOnEffects (true);
 	}
 
-	IEnumerator DelaydAmbientLightOn() {
+	IEnumerator DelayedAmbientLightOn() {
 		yield return new WaitForSeconds(0.1f);
 		if (lightComponent) {
 			lightComponent.enabled = screenAmbientLight;

@@ -58,7 +58,7 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
                 };
                 emulatorThread.Start();
                 gameController.AddOrReplaceStartupPostAction(this);
-                this.StartCoroutine(this.DelaydMachineStartupPostActions());
+                this.StartCoroutine(this.DelayedMachineStartupPostActions());
                 Debug.Log("VICE thread started.");
             }
             catch (Exception e)
@@ -151,7 +151,7 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
             emulatorProcess.StartInfo.UseShellExecute = false;
 
             this.gameController.AddOrReplaceStartupPostAction(this);
-            this.StartCoroutine(DelaydMachineStartupPostActions());
+            this.StartCoroutine(DelayedMachineStartupPostActions());
             gameController.machineState.machinePowerOn = emulatorProcess.Start();
         }
         
@@ -204,7 +204,7 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
         }
     }
 
-    private IEnumerator DelaydActivateCheck()
+    private IEnumerator DelayedActivateCheck()
     {
         yield return new WaitForSeconds(0.5f);
         this.Activate();
@@ -264,7 +264,7 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
 
     private IEnumerator ShutDownEmulatorAndCloseViceMonitorResources()
     {
-        Debug.Log("ShutDownEmulatorAndCloseViceMonitorResouces");
+        Debug.Log("ShutDownEmulatorAndCloseViceMonitorResources");
         yield return StartCoroutine(this.gameController.viceMonitorClient.SafelyCloseRemoteMonitor());
         Debug.Log("ShutDownEmulatorPostActions - call");
         this.ShutDownEmulatorPostActions();        
@@ -293,7 +293,7 @@ public abstract class ViceProcess : MonoBehaviour, IEmuProcess, IMachineStartupP
         this.emuWindowUpAndRunning = false;        
     }
         
-    private IEnumerator DelaydMachineStartupPostActions()
+    private IEnumerator DelayedMachineStartupPostActions()
     {
         yield return new WaitWhile(delegate {
             return emuWindowUpAndRunning == false && emulatorThread != null && emulatorThread.IsAlive;
