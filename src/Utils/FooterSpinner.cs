@@ -9,11 +9,11 @@ public class FooterSpinner : MonoBehaviour
 		SetSpinnerActive(false);
     }
 
-	public void SetSpinnerActive(bool powerOn)
+	public void SetSpinnerActive(bool active)
 	{
 		if (spinnerIcon)
 		{
-			spinnerIcon.SetActive(powerOn);
+			spinnerIcon.SetActive(active);
 		}
 	}
 }

@@ -190,8 +190,8 @@ public class ControlPortController : MonoBehaviour, IMachineStartupPostAction
                     gameController.props.SetMachineProp(Properties.PropName.CURRENT_JOYSTICK2_PORT, 0.ToString());
                 }
                 SetControlPortDevice(0, 0, 0, "");
-                int selectedJoyNumer = joystickActivationController.selectedJoystickNumber;
-                SetMouseLeftClickText("Attach Joystick " + selectedJoyNumer + " to Control Port");
+                int selectedJoyNumber = joystickActivationController.selectedJoystickNumber;
+                SetMouseLeftClickText("Attach Joystick " + selectedJoyNumber + " to Control Port");
                 if (!gameController.machineState.machinePowerOn)
                 {
                     gameController.RemoveStartupPostAction(this);

@@ -6,7 +6,7 @@ public class ExactInputSender : MonoBehaviour
 {
     // shared mem must be in sync with c++ vice IOI
     private static readonly string SHARED_MEM_NAME = "VICE_IOI_INPUT_QUEUE";
-    private static readonly int INPUT_QUEUE_BYTE_SIZE_X4_X4 = 1024;
+    private static readonly int INPUT_QUEUE_BYTE_SIZE = 1024;
     
     
     private GameController gameController;
@@ -174,13 +174,13 @@ public class ExactInputSender : MonoBehaviour
         
         accessor.Write(sharedMemPointer, vK_Code);
         sharedMemPointer += 4;        
-        if (sharedMemPointer >= INPUT_QUEUE_BYTE_SIZE_X4_X4)
+        if (sharedMemPointer >= INPUT_QUEUE_BYTE_SIZE)
         {
             sharedMemPointer = 0;
         }
         accessor.Write(sharedMemPointer, intdown);     
         sharedMemPointer += 4;        
-        if (sharedMemPointer >= INPUT_QUEUE_BYTE_SIZE_X4_X4)
+        if (sharedMemPointer >= INPUT_QUEUE_BYTE_SIZE)
         {
             sharedMemPointer = 0;
         }
@@ -190,7 +190,7 @@ public class ExactInputSender : MonoBehaviour
     {
         try
         {
-            memoryMappedFile =  MemoryMappedFile.CreateNew(SHARED_MEM_NAME, INPUT_QUEUE_BYTE_SIZE_X4_X4);
+            memoryMappedFile =  MemoryMappedFile.CreateNew(SHARED_MEM_NAME, INPUT_QUEUE_BYTE_SIZE);
             accessor = memoryMappedFile.CreateViewAccessor();
         } catch (Exception ex)
         {
@@ -213,7 +213,7 @@ public class ExactInputSender : MonoBehaviour
             {
                 accessor.Write(sharedMemPointer, -1);
                 sharedMemPointer += 4;
-                if (sharedMemPointer >= INPUT_QUEUE_BYTE_SIZE_X4_X4)
+                if (sharedMemPointer >= INPUT_QUEUE_BYTE_SIZE)
                 {
                     sharedMemPointer = 0;
                 }

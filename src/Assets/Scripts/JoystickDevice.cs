@@ -4,7 +4,7 @@ using UnityEngine;
 public class JoystickDevice : MonoBehaviour
 {
     public static string NONE = "<NONE>";
-    public static string COMPETION_PRO = "A SPEED-LINK Competition Pro";
+    public static string COMPETITION_PRO = "A SPEED-LINK Competition Pro";
     public static string USB_GAMEPAD = "USB Gamepad";
     public static string X_INPUT_GAMEPAD = "XInputControllerWindows";
 
@@ -32,7 +32,7 @@ public class JoystickDevice : MonoBehaviour
      */
     public static Dictionary<string, int> viceJoystickDeviceIds = new Dictionary<string, int>()
     {        
-        {COMPETION_PRO, 4},
+        {COMPETITION_PRO, 4},
         {X_INPUT_GAMEPAD, 4}
     };
 

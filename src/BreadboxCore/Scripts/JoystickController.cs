@@ -28,7 +28,7 @@ public class JoystickController : MonoBehaviour
 
     private Dictionary<string, string> inputActionMaps = new Dictionary<string, string>
     {
-        { JoystickDevice.COMPETION_PRO, INPUT_ACTION_MAP_HID_JOYSTICK },
+        { JoystickDevice.COMPETITION_PRO, INPUT_ACTION_MAP_HID_JOYSTICK },
         { JoystickDevice.USB_GAMEPAD, INPUT_ACTION_MAP_USB_GAMEPAD },
         { JoystickDevice.X_INPUT_GAMEPAD, INPUT_ACTION_MAP_X_INPUT_GAMEPAD }
     };

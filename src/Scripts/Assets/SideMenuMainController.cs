@@ -12,7 +12,7 @@ public class SideMenuMainController : MonoBehaviour
     private DiskBrowser diskBrowser;
     private PrgBrowser prgBrowser;
     private CartridgeBrowser cartridgeBrowser;
-    private InputSettings keyboardSetup;
+    private InputSettings inputSettings;
     private GameControllerSetup gameControllerSetup;
     private Libraries libraries;
     private ComputerSetup computerSetup;
@@ -35,7 +35,7 @@ public class SideMenuMainController : MonoBehaviour
         diskBrowser = FindObjectOfType<DiskBrowser>();
         prgBrowser = FindObjectOfType<PrgBrowser>();
         cartridgeBrowser = FindObjectOfType<CartridgeBrowser>();
-        keyboardSetup = FindObjectOfType<InputSettings>();
+        inputSettings = FindObjectOfType<InputSettings>();
         gameControllerSetup = FindObjectOfType<GameControllerSetup>();
         libraries = FindObjectOfType<Libraries>();
         computerSetup = FindObjectOfType<ComputerSetup>();
@@ -59,7 +59,7 @@ public class SideMenuMainController : MonoBehaviour
 
     public bool IsSomeSettingsMenuActive()
     {
-        return settings.panelOpen || libraries.panelOpen || computerSetup.panelOpen || monitorSettings.panelOpen || keyboardSetup.panelOpen || gameControllerSetup.panelOpen;
+        return settings.panelOpen || libraries.panelOpen || computerSetup.panelOpen || monitorSettings.panelOpen || inputSettings.panelOpen || gameControllerSetup.panelOpen;
     }
 
     public void CloseActiveSideMenuPanel()
@@ -113,9 +113,9 @@ public class SideMenuMainController : MonoBehaviour
             monitorSettings.SetPanelActive(false);
             settingsMenuMainController.gameObject.SetActive(false);
         }
-        else if (keyboardSetup.panelOpen)
+        else if (inputSettings.panelOpen)
         {
-            keyboardSetup.SetPanelActive(false);
+            inputSettings.SetPanelActive(false);
             settingsMenuMainController.gameObject.SetActive(false);
         }
         else if (gameControllerSetup.panelOpen)

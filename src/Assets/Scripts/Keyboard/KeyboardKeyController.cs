@@ -48,25 +48,25 @@ public class KeyboardKeyController : MonoBehaviour {
 
     private void CreateEventTriggers() {
         trigger = gameObject.AddComponent<CustomRightClickFilterEventTrigger>();
-        EventTrigger.Entry entry1 = new EventTrigger.Entry {
+        EventTrigger.Entry pointerDown = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerDown,
         };
-        entry1.callback.AddListener((eventData) => { KeyMouseClick(true); });
+        pointerDown.callback.AddListener((eventData) => { KeyMouseClick(true); });
         if (keyName == "SHIFT_LOCK") {
-            entry1.callback.RemoveAllListeners();
-            entry1.callback.AddListener((eventData) => { ClickShiftLock(true); });
+            pointerDown.callback.RemoveAllListeners();
+            pointerDown.callback.AddListener((eventData) => { ClickShiftLock(true); });
         }
-        trigger.triggers.Add(entry1);
+        trigger.triggers.Add(pointerDown);
 
-        EventTrigger.Entry entry2 = new EventTrigger.Entry {
+        EventTrigger.Entry pointerUp = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerUp,
         };
-        entry2.callback.AddListener((eventData) => { KeyMouseClick(false); });
+        pointerUp.callback.AddListener((eventData) => { KeyMouseClick(false); });
         if (keyName == "SHIFT_LOCK") {
-            entry2.callback.RemoveAllListeners();
-            entry2.callback.AddListener((eventData) => { ClickShiftLock(false); });
+            pointerUp.callback.RemoveAllListeners();
+            pointerUp.callback.AddListener((eventData) => { ClickShiftLock(false); });
         }
-        trigger.triggers.Add(entry2);
+        trigger.triggers.Add(pointerUp);
 
         EventTrigger.Entry pointerEnter = new EventTrigger.Entry {
             eventID = EventTriggerType.PointerEnter,

@@ -27,8 +27,8 @@ public class CameraController : MonoBehaviour
 
     public bool IsMainCameraDefaultAnim()
     {
-        var currentAnimId = mainCameraAnim.GetCurrentAnimatorStateInfo(0);
-        return currentAnimId.IsName("MainCameraDefault") || currentAnimId.IsName("PetMainCameraDefault");
+        var currentStateInfo = mainCameraAnim.GetCurrentAnimatorStateInfo(0);
+        return currentStateInfo.IsName("MainCameraDefault") || currentStateInfo.IsName("PetMainCameraDefault");
     }
 
     public bool FocusMonitor()

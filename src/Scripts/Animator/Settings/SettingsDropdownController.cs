@@ -37,17 +37,17 @@ public class SettingsDropdownController : MonoBehaviour, IUpdateOnPowerOn
                 break;
 
             case Properties.SettingsPropName.JOYSTICK_1_CONTROLLER:
-                List<string> aD1Options = getDirectInputControllerNames();
-                aD1Options.Insert(0, JoystickDevice.NONE);
+                List<string> joystick1Options = getDirectInputControllerNames();
+                joystick1Options.Insert(0, JoystickDevice.NONE);
                 dropdown.ClearOptions();
-                dropdown.AddOptions(aD1Options);
+                dropdown.AddOptions(joystick1Options);
                 break;
 
             case Properties.SettingsPropName.JOYSTICK_2_CONTROLLER:
-                List<string> aD2Options = getDirectInputControllerNames();
-                aD2Options.Insert(0, JoystickDevice.NONE);
+                List<string> joystick2Options = getDirectInputControllerNames();
+                joystick2Options.Insert(0, JoystickDevice.NONE);
                 dropdown.ClearOptions();
-                dropdown.AddOptions(aD2Options);
+                dropdown.AddOptions(joystick2Options);
                 break;
 
             case Properties.SettingsPropName.MONITOR_COLOR_SCHEME:

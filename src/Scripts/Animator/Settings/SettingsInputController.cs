@@ -107,12 +107,12 @@ public class SettingsInputController : MonoBehaviour
     {
         string initPath = inputField.text;
         string arguments = Directory.Exists(initPath) ? "/select,\"" + initPath + "\"" : "";
-        ProcessStartInfo path = new ProcessStartInfo()
+        ProcessStartInfo startInfo = new ProcessStartInfo()
         {
             Arguments = arguments,
             FileName = "explorer.exe"
         };
 
-        Process.Start(path);
+        Process.Start(startInfo);
     }
 }

@@ -107,8 +107,8 @@ public class SettingsSliderController : MonoBehaviour
 
         if (material)
         {
-            float newBrightness = (slider.value - 0.5f) / 2;
-            material.SetFloat("_Brightness", origMonitorBrightness + newBrightness);
+            float brightnessOffset = (slider.value - 0.5f) / 2;
+            material.SetFloat("_Brightness", origMonitorBrightness + brightnessOffset);
         }
     }
 

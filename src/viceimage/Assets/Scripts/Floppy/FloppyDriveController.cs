@@ -11,7 +11,7 @@ public class FloppyDriveController : MonoBehaviour
 
     private GameController gameController;
     private DoorLeverController doorLeverController;
-    private NewFloppyController NewFloppyController;
+    private NewFloppyController newFloppyController;
 
     [SerializeField]
     private MeshHighlighter meshHighlighterTopLogo;
@@ -30,7 +30,7 @@ public class FloppyDriveController : MonoBehaviour
         this.floppyDrivePowerOn = false;
         this.gameController = FindObjectOfType<GameController>();
         this.doorLeverController = FindObjectOfType<DoorLeverController>();
-        this.NewFloppyController = FindObjectOfType<NewFloppyController>();
+        this.newFloppyController = FindObjectOfType<NewFloppyController>();
 
         this.UpdatePowerLed();
         this.SetDriveLed(floppyDrivePowerOn);
@@ -72,7 +72,7 @@ public class FloppyDriveController : MonoBehaviour
 
     public void PointerEnter()
     {
-        if (this.gameController.IsUINormalMode() && !this.doorLeverController.isMouseHovering && this.NewFloppyController.state != NewFloppyController.STATE_IN_HAND)
+        if (this.gameController.IsUINormalMode() && !this.doorLeverController.isMouseHovering && this.newFloppyController.state != NewFloppyController.STATE_IN_HAND)
         {
             if (this.floppyDriveAnim)
             {
@@ -97,7 +97,7 @@ public class FloppyDriveController : MonoBehaviour
 
     public void PointerExit()
     {
-        if (!this.doorLeverController.isMouseHovering && this.NewFloppyController.state != NewFloppyController.STATE_IN_HAND)
+        if (!this.doorLeverController.isMouseHovering && this.newFloppyController.state != NewFloppyController.STATE_IN_HAND)
         {
             if (this.floppyDriveAnim)
             {

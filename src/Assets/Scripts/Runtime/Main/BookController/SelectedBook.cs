@@ -87,7 +87,7 @@ public class SelectedBook : MonoBehaviour
         // e.g. dir - C:\opt\Breadbox Library\disks\machine-name\[ name ]\
         string dir = mediaFile.fileFullpath.Replace(mediaFile.fileExtension, Path.DirectorySeparatorChar.ToString());
         // e.g. filename - [ name ].png
-        string filenamePdf = mediaFile.filename.Replace(mediaFile.fileExtension, fileExtension);
+        string filenamePng = mediaFile.filename.Replace(mediaFile.fileExtension, fileExtension);
         //Full path of the image file next to the PDF file.
         //e.g. C:\opt\Breadbox Library\disks\machine-name\[ name ].png
         string fileFullpathPngFromPdf = mediaFile.fileFullpath.Replace(mediaFile.fileExtension, fileExtension);
@@ -102,10 +102,10 @@ public class SelectedBook : MonoBehaviour
         //
         string[] imageFiles = {
             fileFullpathPngFromPdf,
-            dir + filenamePdf,
-            dir + filenamePdf.Replace(fileExtension, "-1" + fileExtension),
-            dir + filenamePdf.Replace(fileExtension, "-01" + fileExtension),
-            dir + filenamePdf.Replace(fileExtension, "-001" + fileExtension)
+            dir + filenamePng,
+            dir + filenamePng.Replace(fileExtension, "-1" + fileExtension),
+            dir + filenamePng.Replace(fileExtension, "-01" + fileExtension),
+            dir + filenamePng.Replace(fileExtension, "-001" + fileExtension)
         };
         foreach(string imageFile in imageFiles)
         {
