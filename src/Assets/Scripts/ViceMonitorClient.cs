@@ -350,7 +350,6 @@ public class ViceMonitorClient : MonoBehaviour
         {
             return remoteMonitorOn;
         });        
-        String monitorCommand = message;
         NetworkStream stream = null;
         try
         {
@@ -359,8 +358,7 @@ public class ViceMonitorClient : MonoBehaviour
         {
             Debug.Log("Socket exception: " + e);
         }        
-        float timer = 0.0f;
-        timer = Time.fixedTime + 1.0f;
+        float timer = Time.fixedTime + 1.0f;
         yield return new WaitUntil(delegate ()
         {
             return stream.CanWrite || timer < Time.fixedTime;
@@ -369,9 +367,9 @@ public class ViceMonitorClient : MonoBehaviour
         {
             if (stream.CanWrite)
             {
-                byte[] clientMessageAsByteArray = Encoding.UTF8.GetBytes(monitorCommand);
+                byte[] clientMessageAsByteArray = Encoding.UTF8.GetBytes(message);
                 stream.Write(clientMessageAsByteArray, 0, clientMessageAsByteArray.Length);
-                Debug.Log("Commands sent to VICE remote monitor:" + monitorCommand);
+                Debug.Log("Commands sent to VICE remote monitor:" + message);
                 stream.Flush();
                 this.messageStatus = 2;
             }

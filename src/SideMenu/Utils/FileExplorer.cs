@@ -36,7 +36,7 @@ public class FileExplorer : MonoBehaviour
             Arguments = argument,
             FileName = "explorer.exe"
         };
-        Process proc = Process.Start(startInfo);
+        Process.Start(startInfo);
     }
 
 

@@ -160,7 +160,7 @@ public class SetupEmulatorController : MonoBehaviour
         installInfo.text = "> downloading..";
         StartCoroutine(Download(VICE_IOI_RELEASE_URL));
 
-        Task task = Task.Run(async () =>
+        Task.Run(async () =>
         {
             // wait for task to complete before checking the results
             await Task.Run(() => {
@@ -196,7 +196,7 @@ public class SetupEmulatorController : MonoBehaviour
         ParseVicePathAndVersion(downloadedZipFilePath);
         unpackRunning = true;
         StartCoroutine(UnpackTextAnim("> downloading...unpacking"));
-        Task task = Task.Run(async () =>
+        Task.Run(async () =>
         {
             // wait for task to complete before checking the results
             await Task.Run(() =>

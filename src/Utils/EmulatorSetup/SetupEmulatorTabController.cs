@@ -100,14 +100,12 @@ public class SetupEmulatorTabController : MonoBehaviour
 
     public void OpenViceLink()
     {
-        String viceLinkStr = "https://vice-emu.sourceforge.io/";
-        OpenLinkInWebBrowser(viceLinkStr);
+        OpenLinkInWebBrowser("https://vice-emu.sourceforge.io/");
     }
 
     public void OpenViceIoiLink()
     {
-        String viceLinkStr = "https://github.com/daldefen/vice-ioi";
-        OpenLinkInWebBrowser(viceLinkStr);
+        OpenLinkInWebBrowser("https://github.com/daldefen/vice-ioi");
     }
 
     private void OpenLinkInWebBrowser(String url)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using TMPro;
 
 public class C2NPetTapeController : MonoBehaviour {
 
@@ -69,7 +68,7 @@ public class C2NPetTapeController : MonoBehaviour {
   }
 
   public void PointerEnter() {
-    if(((TMP_Text)gameController.footerLogger.mouseLeftClickText).text.StartsWith("Press")){
+    if(gameController.footerLogger.mouseLeftClickText.text.StartsWith("Press")){
       return;
     }
     if(gameController.cameraController.IsDefaultView()){

@@ -126,10 +126,9 @@ public class KeyboardKeyController : MonoBehaviour {
     public void ExactKeyPress(KeyboardStructs.KeyOutLink keyOut, bool down, bool mouseClick) {
         exactInputSender.SendInput(keyOut, down);
 
-        string keyname = "";
         KeyboardStructs.KeyOutCBM keyOutCbmEOT = new KeyboardStructs.KeyOutCBM() {
             vK_Code = KeyCodeVice.ViceKeyCode.EOT,
-            keyName = keyname
+            keyName = ""
         };
         gameController.vice.SendKeyboardInput(KeyboardStructs.KeyOutLink.Basic(1, keyOutCbmEOT),
             down, new KeyboardStructs.RealModifKeyState(), SendInputUtil.ReverseModif.NONE);
