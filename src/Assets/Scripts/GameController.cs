@@ -81,7 +81,7 @@ public class GameController : MonoBehaviour {
     }
 
     public void DefaultCameraView(bool forced) {
-        if (!forced && newFloppyController && newFloppyController.state == 3) {
+        if (!forced && newFloppyController && newFloppyController.state == NewFloppyController.STATE_IN_DRIVE_OPEN) {
             return;
         }
         if (cameraController.IsKeyboardView()) {
@@ -276,7 +276,7 @@ public class GameController : MonoBehaviour {
 
     public bool IsUINormalMode() {
         bool normal = cameraController.IsDefaultView();
-        if (newFloppyController && newFloppyController.state == 1) {
+        if (newFloppyController && newFloppyController.state == NewFloppyController.STATE_IN_HAND) {
             normal = false;
         }
         if (cassetteTapeController && cassetteTapeController.state == 1){
@@ -340,7 +340,7 @@ public class GameController : MonoBehaviour {
                 if (tapeController) {
                     tapeController.GetComponent<BoxCollider>().enabled = true;
                 }
-                if (newFloppyController && newFloppyController.state == 1) {
+                if (newFloppyController && newFloppyController.state == NewFloppyController.STATE_IN_HAND) {
                     newFloppyController.PutDiskBackToTable();
                 }
                 if (cassetteTapeController) {

@@ -47,10 +47,10 @@ public class SettingsToggleController : MonoBehaviour
 
     private System.Enum GetPropEnum()
     {
-        if (settingsPropName != 0)
+        if (settingsPropName != Properties.SettingsPropName.NONE)
         {
             return settingsPropName;
-        } else if (systemPropName != 0)
+        } else if (systemPropName != Properties.SystemPropName.NONE)
         {
             return systemPropName;
         } else
