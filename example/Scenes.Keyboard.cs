@@ -71,7 +71,7 @@ public static partial class Scenes
             label.txtShiftLabel = vkey.Substring(5);
         }
 
-        var footer = m.Shared<FooterKeyboardControllerXXX>("FooterKeyboard");
+        var footer = m.Shared<FooterKeyboardController>("FooterKeyboard");
         footer.FooterKeyboardActive = s.Obj("FooterKeyboardActive", footer.gameObject, false);
 
         m.Shared<InputSettings>("InputSettings");

@@ -218,7 +218,7 @@ public class KeyboardTests : TestHost
     public void FooterKeyboardIndicatorFollowsTheViceWindowInFront()
     {
         var gameController = PowerOn("VIC-20");
-        var footer = Find<FooterKeyboardControllerXXX>();
+        var footer = Find<FooterKeyboardController>();
         footer.UpdateActive();
         Assert.True(footer.FooterKeyboardActive.activeSelf);
         Assert.True(Host.RunUntil(() => !footer.FooterKeyboardActive.activeSelf, 5));

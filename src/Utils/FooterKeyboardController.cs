@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-public class FooterKeyboardControllerXXX : MonoBehaviour
+public class FooterKeyboardController : MonoBehaviour
 {
     private GameController gameController;
     private Monitor monitor;
