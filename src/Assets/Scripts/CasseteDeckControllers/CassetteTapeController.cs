@@ -53,9 +53,9 @@ public class CassetteTapeController : MonoBehaviour {
     
     UpdateTapeLabel();
     inUse = false;
-    state = IsTapeAttached() ? 3 : 0;
+    state = IsTapeAttached() ? CassetteTapeState.Attached : 0;
     SetSpotlightsOn(false);
-    if(state==3) {
+    if(state == CassetteTapeState.Attached) {
       cassetteAnimatorController.Play("InDeck");
       cassetteAnimatorController.SetInteger("State", state);
     }
@@ -155,13 +155,13 @@ public class CassetteTapeController : MonoBehaviour {
   }
 
   public void DetachTape() {
-    if(state == 3 && activeTape.HasActiveTape()) {
+    if(state == CassetteTapeState.Attached && activeTape.HasActiveTape()) {
       gameController.viceMonitorClient.DetachTape();
     } 
   }
 
   public void DeckOpenAction() {
-    if(state == 3) {
+    if(state == CassetteTapeState.Attached) {
       DetachTape();
       cassetteAnimatorController.SetTrigger("Action");
     }
@@ -228,7 +228,7 @@ public class CassetteTapeController : MonoBehaviour {
 
 
   public void PointerEnter() {
-    if(state != 3){
+    if(state != CassetteTapeState.Attached){
       SetMouseTooltipText(true);
       meshHighlighter.EnableHighlight(true);
       if(!inUse){
@@ -241,7 +241,7 @@ public class CassetteTapeController : MonoBehaviour {
   }
 
   public void PointerExit() {
-    if(state != 3){
+    if(state != CassetteTapeState.Attached){
       SetMouseTooltipText(false);
       meshHighlighter.EnableHighlight(false);
       if(!inUse){
