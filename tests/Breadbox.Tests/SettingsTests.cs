@@ -267,6 +267,9 @@ public class SettingsTests : TestHost
         Assert.False(settings.panelOpen);
         Assert.True(Find<MonitorSettings>().panelOpen && settingsMenu.IsSomeMenuActive());
         Assert.Equal(1, Alpha("Monitor_Settings_Panel"));
+        Click("SettingsMenu_Monitor");
+        Assert.False(Find<MonitorSettings>().panelOpen);
+        Click("SettingsMenu_Monitor");
 
         Click("SideMenu_Info");
         Assert.False(Find<MonitorSettings>().panelOpen || settingsMenu.gameObject.activeSelf);

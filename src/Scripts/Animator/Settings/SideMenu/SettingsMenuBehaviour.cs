@@ -26,7 +26,7 @@ public class SettingsMenuBehaviour : MonoBehaviour
         buttonSelected = selected;
         if (selected)
         {
-            settingsMenuMainController.CloseActiveSettingsMenuPanel();
+            settingsMenuMainController.CloseActiveSettingsMenuPanel(name);
             settingsMenuButton.Select();
             if (settingsMenuButtonActive)
             {

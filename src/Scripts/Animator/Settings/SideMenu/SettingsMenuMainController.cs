@@ -40,7 +40,7 @@ public class SettingsMenuMainController : MonoBehaviour
         return itemBrowserActive || settingsMenuActive;
     }
 
-    public void CloseActiveSettingsMenuPanel()
+    public void CloseActiveSettingsMenuPanel(string callingOpenPanel)
     {
         if (settings.panelOpen) {
             settings.SetPanelActive(false);
@@ -67,7 +67,10 @@ public class SettingsMenuMainController : MonoBehaviour
 
         foreach (SettingsMenuBehaviour item in settingsMenus)
         {
-            item.SetButtonSelected(false);
+            if (callingOpenPanel != item.gameObject.name)
+            {
+                item.SetButtonSelected(false);
+            }
         }
     }
 }
