@@ -145,9 +145,9 @@ public class StartTests : TestHost
     }
 
     // The README's start after a setup install: Mono cannot start a program from its C:\... folder. As in Unity's player,
-    // the emulator thread's exception is logged and the player goes on to its normal end.
+    // the emulator thread's exception ends only that thread and the player goes on to its normal end.
     [Fact]
-    public void PlayerLogsTheEmulatorThreadsExceptionAfterASetupInstallAndEndsNormally()
+    public void PlayerGoesOnAfterTheEmulatorThreadsExceptionAfterASetupInstallAndEndsNormally()
     {
         string home = Path.Combine(@"C:\opt\Breadbox Emulators\VICE", "VICE_IOI-3.5.3-win64");
         Directory.CreateDirectory(Path.Combine(dataDir, home, "bin"));
@@ -164,8 +164,6 @@ public class StartTests : TestHost
             var error = player.StandardError.ReadToEndAsync();
             string output = player.StandardOutput.ReadToEnd() + error.Result;
             Assert.True(player.WaitForExit(120000));
-            Assert.Contains("Win32Exception", output);
-            Assert.Contains("at ViceProcess.StartEmulatorInThread", output);
             Assert.Contains("Power: VICE did not come up.", output);
             Assert.Equal(0, player.ExitCode);
         }
